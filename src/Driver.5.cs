@@ -18,10 +18,10 @@ namespace FsLexYacc.FsYacc {
             public override FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<System.IO.TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>,System.IO.TextWriter,Unit,Unit,Tuple<FSharpFunc<System.IO.TextWriter,FSharpFunc<int,Unit>>,int>>,FSharpFunc<FSharpFunc<System.IO.TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>> Invoke(Tuple<System.IO.TextWriter, FSharpRef<int>> tupledArg) {
                 System.IO.TextWriter a = tupledArg.Item1;
                 FSharpRef<int> b = tupledArg.Item2;
-                // The writer and the counter cell go to Driver.fprintf together in one tuple.
-                // FSharpRef is a reference cell, so fprintf gets the caller's cell object itself.
+                // The writer and the counter cell go to Driver.aau together in one tuple.
+                // FSharpRef is a reference cell, so aau gets the caller's cell object itself.
                 // Any change made to it is visible to the caller after the call.
-                FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>,TextWriter,Unit,Unit>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>> c = Driver.fprintf<FSharpRef<int>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>>(new Tuple<TextWriter, FSharpRef<int>>(a, b));
+                FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>,TextWriter,Unit,Unit>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>> c = Driver.aau<FSharpRef<int>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>>(new Tuple<TextWriter, FSharpRef<int>>(a, b));
                 return new Driver.lb(c);
             }
         }
@@ -90,7 +90,7 @@ namespace FsLexYacc.FsYacc {
             public override FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<System.IO.TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>,System.IO.TextWriter,Unit,Unit,Tuple<FSharpFunc<System.IO.TextWriter,FSharpFunc<int,Unit>>,int>>,FSharpFunc<FSharpFunc<System.IO.TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>> Invoke(Tuple<System.IO.TextWriter, FSharpRef<int>> tupledArg) {
                 System.IO.TextWriter a = tupledArg.Item1;
                 FSharpRef<int> b = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>,TextWriter,Unit,Unit>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>> c = Driver.fprintf<FSharpRef<int>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>>(new Tuple<TextWriter, FSharpRef<int>>(a, b));
+                FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>,TextWriter,Unit,Unit>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>> c = Driver.aau<FSharpRef<int>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>>(new Tuple<TextWriter, FSharpRef<int>>(a, b));
                 return new Driver.lg(c);
             }
         }
@@ -129,10 +129,10 @@ namespace FsLexYacc.FsYacc {
             public override FSharpFunc<PrintfFormat<Unit,System.IO.TextWriter,Unit,Unit,Unit>,Unit> Invoke(Tuple<System.IO.TextWriter, FSharpRef<int>> tupledArg) {
                 System.IO.TextWriter a = tupledArg.Item1;
                 FSharpRef<int> b = tupledArg.Item2;
-                // Calls the fprintf overload with one type argument, while lm calls the one with
-                // two. Both receive the same writer-and-counter tuple. lo makes the same call as
+                // Calls aav, the line printer, while lm calls aau, which writes no newline.
+                // Both receive the same writer-and-counter tuple. lo makes the same call as
                 // this one.
-                FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> c = Driver.fprintf<Unit>(new Tuple<TextWriter, FSharpRef<int>>(a, b));
+                FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> c = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(a, b));
                 return new Driver.lj(c);
             }
         }
@@ -153,7 +153,7 @@ namespace FsLexYacc.FsYacc {
             public override FSharpFunc<PrintfFormat<Unit,System.IO.TextWriter,Unit,Unit,Unit>,Unit> Invoke(Tuple<System.IO.TextWriter, FSharpRef<int>> tupledArg) {
                 System.IO.TextWriter a = tupledArg.Item1;
                 FSharpRef<int> b = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> c = Driver.fprintf<FSharpRef<int>,Unit>(new Tuple<TextWriter, FSharpRef<int>>(a, b));
+                FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> c = Driver.aau<FSharpRef<int>,Unit>(new Tuple<TextWriter, FSharpRef<int>>(a, b));
                 return new Driver.ll(c);
             }
         }
@@ -174,7 +174,7 @@ namespace FsLexYacc.FsYacc {
             public override FSharpFunc<PrintfFormat<Unit,System.IO.TextWriter,Unit,Unit,Unit>,Unit> Invoke(Tuple<System.IO.TextWriter, FSharpRef<int>> tupledArg) {
                 System.IO.TextWriter a = tupledArg.Item1;
                 FSharpRef<int> b = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> c = Driver.fprintf<Unit>(new Tuple<TextWriter, FSharpRef<int>>(a, b));
+                FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> c = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(a, b));
                 return new Driver.ln(c);
             }
         }

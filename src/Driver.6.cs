@@ -24,7 +24,7 @@ internal class ls : FSharpFunc  <Tuple  <System.IO.TextWriter,FSharpRef<int>>,FS
   public override  FSharpFunc  <PrintfFormat  <FSharpFunc  <int,FSharpFunc  <string,Unit>>,System.IO.TextWriter,Unit,Unit,Tuple  <int,string>>,FSharpFunc  <int,FSharpFunc  <string,Unit>>>  Invoke(Tuple  <System.IO.TextWriter,FSharpRef<int>>  tupledArg)  {
     var writer = tupledArg.Item1;
     var indent = tupledArg.Item2;
-    var printer = Driver.fprintf<FSharpFunc<Int32,FSharpFunc<String,Unit>>>(new Tuple<System.IO.TextWriter,FSharpRef<int>>(writer, indent));
+    var printer = Driver.aav<FSharpFunc<Int32,FSharpFunc<String,Unit>>>(new Tuple<System.IO.TextWriter,FSharpRef<int>>(writer, indent));
     return new lr(printer);
   }
 }
@@ -64,7 +64,7 @@ internal class lv : FSharpFunc  <Tuple  <System.IO.TextWriter,FSharpRef<int>>,FS
   public override  FSharpFunc  <PrintfFormat  <FSharpFunc  <String,Unit>,System.IO.TextWriter,Unit,Unit,String>,FSharpFunc  <String,Unit>>  Invoke(Tuple  <System.IO.TextWriter,FSharpRef<int>>  tupledArg)  {
     var writer = tupledArg.Item1;
     var indent = tupledArg.Item2;
-    var printer = Driver.fprintf<FSharpFunc<String,Unit>>(new Tuple<System.IO.TextWriter,FSharpRef<int>>(writer, indent));
+    var printer = Driver.aav<FSharpFunc<String,Unit>>(new Tuple<System.IO.TextWriter,FSharpRef<int>>(writer, indent));
     return new lu(printer);
   }
 }
@@ -93,7 +93,7 @@ internal class lx : FSharpFunc  <Tuple  <System.IO.TextWriter,FSharpRef<int>>,FS
   public override  FSharpFunc  <PrintfFormat  <Unit,System.IO.TextWriter,Unit,Unit,Unit>,Unit>  Invoke(Tuple  <System.IO.TextWriter,FSharpRef<int>>  tupledArg)  {
     var writer = tupledArg.Item1;
     var indent = tupledArg.Item2;
-    var printer = Driver.fprintf<Unit>(new Tuple<System.IO.TextWriter,FSharpRef<int>>(writer, indent));
+    var printer = Driver.aav<Unit>(new Tuple<System.IO.TextWriter,FSharpRef<int>>(writer, indent));
     return new lw(printer);
   }
 }
@@ -168,7 +168,7 @@ internal class mc : FSharpFunc  <Tuple  <System.IO.TextWriter,FSharpRef<int>>,FS
   public override  FSharpFunc  <PrintfFormat  <FSharpFunc  <Int32,FSharpFunc  <int,FSharpFunc  <String,Unit>>>,System.IO.TextWriter,Unit,Unit,Tuple  <int,int,string>>,FSharpFunc  <int,FSharpFunc  <int,FSharpFunc  <String,Unit>>>>  Invoke(Tuple  <System.IO.TextWriter,FSharpRef<int>>  tupledArg)  {
     var writer = tupledArg.Item1;
     var indent = tupledArg.Item2;
-    var printer = Driver.fprintf<FSharpFunc<Int32,FSharpFunc<Int32,FSharpFunc<String,Unit>>>>(new Tuple<System.IO.TextWriter,FSharpRef<int>>(writer, indent));
+    var printer = Driver.aav<FSharpFunc<Int32,FSharpFunc<Int32,FSharpFunc<String,Unit>>>>(new Tuple<System.IO.TextWriter,FSharpRef<int>>(writer, indent));
     return new mb(printer);
   }
 }

@@ -1,0 +1,30 @@
+using System;
+using System.IO;
+
+namespace FsLexYacc.FsYacc
+{
+    internal static partial class Driver
+    {
+        internal const string Usage = "usage: <grammar file> [-o <output.fs>] [--module <Name>]";
+
+        /// <summary>
+        /// Reads the command line: the grammar file, then -o and --module in any order.
+        /// </summary>
+        internal static int Main(string[] argv)
+        {
+            string input = null, output = null, moduleName = null;
+            for (int i = 0; i < argv.Length; i++)
+            {
+                if (argv[i] == "-o" && i + 1 < argv.Length) output = argv[++i];
+                else if (argv[i] == "--module" && i + 1 < argv.Length) moduleName = argv[++i];
+                else input = argv[i];
+            }
+            if (input == null)
+            {
+                Console.Error.WriteLine("error: no grammar file given; " + Usage);
+                return 1;
+            }
+            return 0;
+        }
+    }
+}
