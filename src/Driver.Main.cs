@@ -24,7 +24,16 @@ namespace FsLexYacc.FsYacc
                 Console.Error.WriteLine("error: no grammar file given; " + Usage);
                 return 1;
             }
-            return 0;
+            try
+            {
+                AST.ParserSpec spec = new GrammarReader(input, File.ReadAllText(input)).Read();
+                return 0;
+            }
+            catch (Exception e)
+            {
+                Console.Error.WriteLine(e.Message);
+                return 1;
+            }
         }
     }
 }
