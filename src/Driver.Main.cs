@@ -27,6 +27,7 @@ namespace FsLexYacc.FsYacc
             try
             {
                 AST.ParserSpec spec = new GrammarReader(input, File.ReadAllText(input)).Read();
+                Tables tables = Tables.Build(spec, Console.Out);
                 return 0;
             }
             catch (Exception e)
