@@ -28,6 +28,7 @@ namespace FsLexYacc.FsYacc
             {
                 AST.ParserSpec spec = new GrammarReader(input, File.ReadAllText(input)).Read();
                 Tables tables = Tables.Build(spec, Console.Out);
+                WriteParser(spec, tables, input, output ?? Path.ChangeExtension(input, ".fs"), moduleName);
                 return 0;
             }
             catch (Exception e)
