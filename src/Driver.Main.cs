@@ -5,10 +5,9 @@ namespace FsLexYacc.FsYacc
 {
     internal static partial class Driver
     {
-        internal const string Usage = "usage: <grammar file> [-o <output.fs>] [--module <Name>]";
-
         /// <summary>
-        /// Reads the command line: the grammar file, then -o and --module in any order.
+        /// Reads the command line (the grammar file, -o and --module), then the grammar, builds its
+        /// tables and writes the parser files. An error prints one line and exits 1.
         /// </summary>
         internal static int Main(string[] argv)
         {
@@ -21,7 +20,7 @@ namespace FsLexYacc.FsYacc
             }
             if (input == null)
             {
-                Console.Error.WriteLine("error: no grammar file given; " + Usage);
+                Console.Error.WriteLine("error: no grammar file given; usage: <grammar file> [-o <output.fs>] [--module <Name>]");
                 return 1;
             }
             try
