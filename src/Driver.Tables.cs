@@ -116,10 +116,11 @@ namespace FsLexYacc.FsYacc
                 var work = new Stack<int>();
                 void Add(int item, IEnumerable<int> lookaheads)
                 {
-                    if (!result.TryGetValue(item, out var set)) result[item] = set = new HashSet<int>();
+                    bool added = !result.TryGetValue(item, out var set);
+                    if (added) result[item] = set = new HashSet<int>();
                     int count = set.Count;
                     set.UnionWith(lookaheads);
-                    if (set.Count > count || count == 0) work.Push(item);
+                    if (set.Count > count || added) work.Push(item);
                 }
                 foreach (var pair in seed) Add(pair.Key, pair.Value);
                 while (work.Count > 0)

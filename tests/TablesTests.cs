@@ -107,6 +107,14 @@ e : e EQ e { 0 } | e PLUS e { 0 } | e TIMES e { 0 } | e POW e { 0 }
             Assert.EndsWith("0 shift/reduce conflicts, 1 reduce/reduce conflicts" + Environment.NewLine, report);
         }
 
+        [Fact]
+        public void ItemsWithoutLookaheadsInACycleOfRulesEndTheBuild()
+        {
+            // b derives no string of terminals, so the items of c and d get no lookaheads.
+            var build = System.Threading.Tasks.Task.Run(() => Build("%token X Y\n%start s\n%%\ns : c b X { 0 }\nb : b Y { 0 }\nc : d { 0 }\nd : c { 0 }\n"));
+            Assert.True(build.Wait(TimeSpan.FromSeconds(30)));
+        }
+
         [Theory]
         [InlineData("%token A\n%start s\n%%\ns : A b { 0 }\n", "'b' in a rule of 's' is neither a token nor a nonterminal that has rules")]
         [InlineData("%token A\n%%\ns : A { 0 }\n", "the grammar has no %start symbol")]
