@@ -103,9 +103,9 @@ namespace FsLexYacc.FsYacc
             Print(new dw(), cos, "#nowarn \"64\"");
             new me(aav<Unit>(cos)).Invoke(new Line("open ParserRuntime"));
             var header = spec.Header;
-            Print(new ls(), cos, "# %d \"%s\"", header.Item2.Line, header.Item2.FileName);
+            Print(new ls(), cos, "# %d \"%s\"", header.Item2.Line, Path.GetFullPath(header.Item2.FileName));
             foreach (string line in header.Item1.TrimStart(' ', '\t').Split('\n')) Print(new eb(), cos, "%s", line.TrimEnd('\r'));
-            Print(new na(), cos, "# %d \"%s\"", cos.Item2.Value + 2, output);
+            Print(new na(), cos, "# %d \"%s\"", cos.Item2.Value + 2, Path.GetFullPath(output));
 
             // The token type and what the runtime needs to know of a token.
             Print(new dy(), cos, "// The tokens that the parser reads");
@@ -162,14 +162,14 @@ namespace FsLexYacc.FsYacc
                 Print(new nf(), cos, "              (");
                 Print(new gb(), cos, "                (");
                 var code = production.Rule.Code;
-                Print(new nj(), cos, "# %d \"%s\"", code.Item2.Line, code.Item2.FileName);
+                Print(new nj(), cos, "# %d \"%s\"", code.Item2.Line, Path.GetFullPath(code.Item2.FileName));
                 string[] lines = Regex.Replace(code.Item1, @"\$(\d+)", "_$1").Split('\n');
                 for (int i = 0; i < lines.Length; i++)
                 {
                     Print(new FormatPrinterFactory(), cos, "                ");
                     Print(new lv(), cos, "%s", (i == 0 ? new string(' ', code.Item2.Column) : "") + lines[i].TrimEnd('\r'));
                 }
-                Print(new gr(), cos, "# %d \"%s\"", cos.Item2.Value + 2, output);
+                Print(new gr(), cos, "# %d \"%s\"", cos.Item2.Value + 2, Path.GetFullPath(output));
                 Print(new nd(), cos, "                ) : %s));", typeOfNonTerminal(types, tables.NonTerminals[production.NonTerminal]));
             }
             Print(new gh(), cos, "|]");

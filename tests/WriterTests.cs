@@ -21,7 +21,8 @@ namespace Tests
         {
             string input = Grammar("cc.fsy", "%{\nopen System\n%}\n%token <char> c\n%token d\n%start S\n%type <int> S C\n%%\nS : C C { $1 + $2 }\nC : c C { $2 + 1 } | d { 0 }\n");
             string output = Path.ChangeExtension(input, ".gen.fs");
-            var (code, _, error) = Run.Main(input, "-o", output, "--module", "CC");
+            // Given relative, the paths are written in full, since F# reads a directive's path from the file's folder.
+            var (code, _, error) = Run.Main(Path.GetRelativePath(".", input), "-o", Path.GetRelativePath(".", output), "--module", "CC");
             Assert.Equal("", error);
             Assert.Equal(0, code);
             string[] lines = File.ReadAllLines(output);
