@@ -30,6 +30,6 @@ let main argv =
     try
         printfn "%d" (Calc.start lex { text = String.Join(" ", argv); position = 0 })
         0
-    with ParserRuntime.SyntaxError _ as e ->
+    with e ->
         eprintfn "%s" e.Message
         1

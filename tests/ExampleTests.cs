@@ -34,6 +34,7 @@ namespace Tests
             Assert.Equal((0, "1", ""), Dotnet(program, "-2+3"));
             Assert.Equal((0, "14", ""), Dotnet(program, "2*(3+4)"));
             Assert.Equal((1, "", "syntax error at token TIMES"), Dotnet(program, "1+*2"));
+            Assert.Equal((1, "", "unexpected character '/'"), Dotnet(program, "6/2"));
         }
     }
 }
