@@ -43,7 +43,7 @@ namespace FsLexYacc.FsYacc
         [Serializable]
         internal sealed class hj : FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit, Unit>, Unit>
         {
-            [global::System.Diagnostics.DebuggerBrowsable((global::System.Diagnostics.DebuggerBrowsableState) 0)]
+            [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
             public FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit>, Unit> clo1;
             internal hj(FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit>, Unit> clo1)
             {
@@ -83,7 +83,7 @@ namespace FsLexYacc.FsYacc
         [Serializable]
         internal sealed class hl : FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit, Unit>, Unit>
         {
-            [global::System.Diagnostics.DebuggerBrowsable((global::System.Diagnostics.DebuggerBrowsableState) 0)]
+            [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
             public FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit>, Unit> clo1;
             internal hl(FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit>, Unit> clo1)
             {
@@ -120,7 +120,7 @@ namespace FsLexYacc.FsYacc
         [Serializable]
         internal sealed class hn : FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit, Unit>, Unit>
         {
-            [global::System.Diagnostics.DebuggerBrowsable((global::System.Diagnostics.DebuggerBrowsableState) 0)]
+            [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
             public FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit>, Unit> clo1;
             internal hn(FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit>, Unit> clo1)
             {
@@ -157,7 +157,7 @@ namespace FsLexYacc.FsYacc
         [Serializable]
         internal sealed class hp : FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit, Unit>, Unit>
         {
-            [global::System.Diagnostics.DebuggerBrowsable((global::System.Diagnostics.DebuggerBrowsableState) 0)]
+            [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
             public FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit>, Unit> clo1;
             internal hp(FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit>, Unit> clo1)
             {
@@ -195,7 +195,7 @@ namespace FsLexYacc.FsYacc
         [Serializable]
         internal sealed class hr : FSharpFunc<string, Unit>
         {
-            [global::System.Diagnostics.DebuggerBrowsable((global::System.Diagnostics.DebuggerBrowsableState) 0)]
+            [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
             public FSharpFunc<string, Unit> clo4;
 
             internal hr(FSharpFunc<string, Unit> clo4)
@@ -219,7 +219,7 @@ namespace FsLexYacc.FsYacc
         [Serializable]
         internal sealed class hs : FSharpFunc<string, FSharpFunc<string, Unit>>
         {
-            [global::System.Diagnostics.DebuggerBrowsable((global::System.Diagnostics.DebuggerBrowsableState) 0)]
+            [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
             public FSharpFunc<string, FSharpFunc<string, Unit>> clo3;
 
             internal hs(FSharpFunc<string, FSharpFunc<string, Unit>> clo3)
@@ -243,7 +243,7 @@ namespace FsLexYacc.FsYacc
         [Serializable]
         internal sealed class ht : FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>
         {
-            [global::System.Diagnostics.DebuggerBrowsable((global::System.Diagnostics.DebuggerBrowsableState) 0)]
+            [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
             public FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>> clo2;
 
             internal ht(FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>> clo2)
@@ -266,7 +266,7 @@ namespace FsLexYacc.FsYacc
         [Serializable]
         internal sealed class hu : FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>, global::System.IO.TextWriter, Unit, Unit, Tuple<string, string, string>>, FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>>
         {
-            [global::System.Diagnostics.DebuggerBrowsable((global::System.Diagnostics.DebuggerBrowsableState) 0)]
+            [global::System.Diagnostics.DebuggerBrowsable(global::System.Diagnostics.DebuggerBrowsableState.Never)]
             public FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>, global::System.IO.TextWriter, Unit, Unit>, FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>> clo1;
 
             internal hu(FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>, global::System.IO.TextWriter, Unit, Unit>, FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>> clo1)
