@@ -1,11 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
-
-#pragma warning disable 1591
-
 
 namespace FsLexYacc.FsYacc
 {

@@ -1,12 +1,8 @@
 namespace FsLexYacc.FsYacc
 {
     using System;
-    using System.CodeDom.Compiler;
     using System.Diagnostics;
-    using System.Diagnostics.CodeAnalysis;
     using System.IO;
-    using System.Runtime.CompilerServices;
-    using Microsoft.FSharp.Control;
     using Microsoft.FSharp.Core;
 
     internal static partial class Driver

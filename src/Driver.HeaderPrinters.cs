@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using Microsoft.FSharp.Core;
-using Microsoft.FSharp.Collections;
 
 using int32 = System.Int32;
 

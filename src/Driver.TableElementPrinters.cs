@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using Microsoft.FSharp.Core;
-using Microsoft.FSharp.Collections;
-using Microsoft.FSharp.Control;
 
 
 namespace FsLexYacc.FsYacc {

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using Microsoft.FSharp.Core;
-using Microsoft.FSharp.Collections;
 namespace FsLexYacc.FsYacc
 {
   internal static partial class Driver

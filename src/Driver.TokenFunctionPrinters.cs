@@ -1,8 +1,5 @@
 using System;
-using System.IO;
 using Microsoft.FSharp.Core;
-using Microsoft.FSharp.Collections;
-using FsLexYacc.FsYacc;
 namespace FsLexYacc.FsYacc
 {
     internal static partial class Driver
