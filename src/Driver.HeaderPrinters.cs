@@ -2,8 +2,6 @@ using System;
 using System.IO;
 using Microsoft.FSharp.Core;
 
-using int32 = System.Int32;
-
 namespace FsLexYacc.FsYacc {
   internal static partial class Driver {
     /// <summary>
@@ -35,16 +33,16 @@ namespace FsLexYacc.FsYacc {
     /// read.
     /// </summary>
     [Serializable]
-    internal class dr : FSharpFunc<Tuple<TextWriter,FSharpRef<int32>>,FSharpFunc<PrintfFormat<FSharpFunc<string,FSharpFunc<string,Unit>>,TextWriter,Unit,Unit,Tuple<string,string>>,FSharpFunc<string,FSharpFunc<string,Unit>>>> {
+    internal class dr : FSharpFunc<Tuple<TextWriter,FSharpRef<int>>,FSharpFunc<PrintfFormat<FSharpFunc<string,FSharpFunc<string,Unit>>,TextWriter,Unit,Unit,Tuple<string,string>>,FSharpFunc<string,FSharpFunc<string,Unit>>>> {
       internal dr() {
       }
-      public override FSharpFunc<PrintfFormat<FSharpFunc<string,FSharpFunc<string,Unit>>,TextWriter,Unit,Unit,Tuple<string,string>>,FSharpFunc<string,FSharpFunc<string,Unit>>> Invoke(Tuple<TextWriter,FSharpRef<int32>> tupledArg) {
+      public override FSharpFunc<PrintfFormat<FSharpFunc<string,FSharpFunc<string,Unit>>,TextWriter,Unit,Unit,Tuple<string,string>>,FSharpFunc<string,FSharpFunc<string,Unit>>> Invoke(Tuple<TextWriter,FSharpRef<int>> tupledArg) {
         TextWriter item = tupledArg.Item1;
-        FSharpRef<int32> item2 = tupledArg.Item2;
+        FSharpRef<int> item2 = tupledArg.Item2;
         // The tuple is rebuilt from the same writer and the same FSharpRef cell, so the counter is
         // shared by reference. Any change aav makes to it is seen by every other helper built from
         // that cell.
-        FSharpFunc<PrintfFormat<FSharpFunc<string,FSharpFunc<string,Unit>>,TextWriter,Unit,Unit>,FSharpFunc<string,FSharpFunc<string,Unit>>> clo1 = (Driver.aav<FSharpFunc<string,FSharpFunc<string,Unit>>>((new Tuple<TextWriter,FSharpRef<int32>>(item, item2))));
+        FSharpFunc<PrintfFormat<FSharpFunc<string,FSharpFunc<string,Unit>>,TextWriter,Unit,Unit>,FSharpFunc<string,FSharpFunc<string,Unit>>> clo1 = (Driver.aav<FSharpFunc<string,FSharpFunc<string,Unit>>>((new Tuple<TextWriter,FSharpRef<int>>(item, item2))));
         return new dq(clo1);
       }
     }
@@ -86,13 +84,13 @@ namespace FsLexYacc.FsYacc {
     /// Entry for the one-string helper. It follows the same steps as dr, but for one hole.
     /// </summary>
     [Serializable]
-    internal class du : FSharpFunc<Tuple<TextWriter,FSharpRef<int32>>,FSharpFunc<PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit,string>,FSharpFunc<string,Unit>>> {
+    internal class du : FSharpFunc<Tuple<TextWriter,FSharpRef<int>>,FSharpFunc<PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit,string>,FSharpFunc<string,Unit>>> {
       internal du() {
       }
-      public override FSharpFunc<PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit,string>,FSharpFunc<string,Unit>> Invoke(Tuple<TextWriter,FSharpRef<int32>> tupledArg) {
+      public override FSharpFunc<PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit,string>,FSharpFunc<string,Unit>> Invoke(Tuple<TextWriter,FSharpRef<int>> tupledArg) {
         TextWriter item = tupledArg.Item1;
-        FSharpRef<int32> item2 = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit>,FSharpFunc<string,Unit>> clo1 = (Driver.aav<FSharpFunc<string,Unit>>((new Tuple<TextWriter,FSharpRef<int32>>(item, item2))));
+        FSharpRef<int> item2 = tupledArg.Item2;
+        FSharpFunc<PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit>,FSharpFunc<string,Unit>> clo1 = (Driver.aav<FSharpFunc<string,Unit>>((new Tuple<TextWriter,FSharpRef<int>>(item, item2))));
         return new dt(clo1);
       }
     }
@@ -118,13 +116,13 @@ namespace FsLexYacc.FsYacc {
     /// Entry for the no-hole helper. It takes the writer and counter tuple and returns dv.
     /// </summary>
     [Serializable]
-    internal class dw : FSharpFunc<Tuple<TextWriter,FSharpRef<int32>>,FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit,Unit>,Unit>> {
+    internal class dw : FSharpFunc<Tuple<TextWriter,FSharpRef<int>>,FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit,Unit>,Unit>> {
       internal dw() {
       }
-      public override FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit,Unit>,Unit> Invoke(Tuple<TextWriter,FSharpRef<int32>> tupledArg) {
+      public override FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit,Unit>,Unit> Invoke(Tuple<TextWriter,FSharpRef<int>> tupledArg) {
         TextWriter item = tupledArg.Item1;
-        FSharpRef<int32> item2 = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> clo1 = (Driver.aav<Unit>((new Tuple<TextWriter,FSharpRef<int32>>(item, item2))));
+        FSharpRef<int> item2 = tupledArg.Item2;
+        FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> clo1 = (Driver.aav<Unit>((new Tuple<TextWriter,FSharpRef<int>>(item, item2))));
         return new dv(clo1);
       }
     }
@@ -149,13 +147,13 @@ namespace FsLexYacc.FsYacc {
     /// Same shape as dw, but it builds dx.
     /// </summary>
     [Serializable]
-    internal class dy : FSharpFunc<Tuple<TextWriter,FSharpRef<int32>>,FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit,Unit>,Unit>> {
+    internal class dy : FSharpFunc<Tuple<TextWriter,FSharpRef<int>>,FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit,Unit>,Unit>> {
       internal dy() {
       }
-      public override FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit,Unit>,Unit> Invoke(Tuple<TextWriter,FSharpRef<int32>> tupledArg) {
+      public override FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit,Unit>,Unit> Invoke(Tuple<TextWriter,FSharpRef<int>> tupledArg) {
         TextWriter item = tupledArg.Item1;
-        FSharpRef<int32> item2 = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> clo1 = (Driver.aav<Unit>((new Tuple<TextWriter,FSharpRef<int32>>(item, item2))));
+        FSharpRef<int> item2 = tupledArg.Item2;
+        FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> clo1 = (Driver.aav<Unit>((new Tuple<TextWriter,FSharpRef<int>>(item, item2))));
         return new dx(clo1);
       }
     }
@@ -195,13 +193,13 @@ namespace FsLexYacc.FsYacc {
     /// Same shape as du, but it builds ea.
     /// </summary>
     [Serializable]
-    internal class eb : FSharpFunc<Tuple<TextWriter,FSharpRef<int32>>,FSharpFunc<PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit,string>,FSharpFunc<string,Unit>>> {
+    internal class eb : FSharpFunc<Tuple<TextWriter,FSharpRef<int>>,FSharpFunc<PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit,string>,FSharpFunc<string,Unit>>> {
       internal eb() {
       }
-      public override FSharpFunc<PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit,string>,FSharpFunc<string,Unit>> Invoke(Tuple<TextWriter,FSharpRef<int32>> tupledArg) {
+      public override FSharpFunc<PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit,string>,FSharpFunc<string,Unit>> Invoke(Tuple<TextWriter,FSharpRef<int>> tupledArg) {
         TextWriter item = tupledArg.Item1;
-        FSharpRef<int32> item2 = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit>,FSharpFunc<string,Unit>> clo1 = (Driver.aav<FSharpFunc<string,Unit>>((new Tuple<TextWriter,FSharpRef<int32>>(item, item2))));
+        FSharpRef<int> item2 = tupledArg.Item2;
+        FSharpFunc<PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit>,FSharpFunc<string,Unit>> clo1 = (Driver.aav<FSharpFunc<string,Unit>>((new Tuple<TextWriter,FSharpRef<int>>(item, item2))));
         return new ea(clo1);
       }
     }
@@ -226,13 +224,13 @@ namespace FsLexYacc.FsYacc {
     /// Same shape as dw, but it builds ec.
     /// </summary>
     [Serializable]
-    internal class ed : FSharpFunc<Tuple<TextWriter,FSharpRef<int32>>,FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit,Unit>,Unit>> {
+    internal class ed : FSharpFunc<Tuple<TextWriter,FSharpRef<int>>,FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit,Unit>,Unit>> {
       internal ed() {
       }
-      public override FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit,Unit>,Unit> Invoke(Tuple<TextWriter,FSharpRef<int32>> tupledArg) {
+      public override FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit,Unit>,Unit> Invoke(Tuple<TextWriter,FSharpRef<int>> tupledArg) {
         TextWriter item = tupledArg.Item1;
-        FSharpRef<int32> item2 = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> clo1 = (Driver.aav<Unit>((new Tuple<TextWriter,FSharpRef<int32>>(item, item2))));
+        FSharpRef<int> item2 = tupledArg.Item2;
+        FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> clo1 = (Driver.aav<Unit>((new Tuple<TextWriter,FSharpRef<int>>(item, item2))));
         return new ec(clo1);
       }
     }
@@ -257,13 +255,13 @@ namespace FsLexYacc.FsYacc {
     /// Same shape as dw, but it builds ee.
     /// </summary>
     [Serializable]
-    internal class ef : FSharpFunc<Tuple<TextWriter,FSharpRef<int32>>,FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit,Unit>,Unit>> {
+    internal class ef : FSharpFunc<Tuple<TextWriter,FSharpRef<int>>,FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit,Unit>,Unit>> {
       internal ef() {
       }
-      public override FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit,Unit>,Unit> Invoke(Tuple<TextWriter,FSharpRef<int32>> tupledArg) {
+      public override FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit,Unit>,Unit> Invoke(Tuple<TextWriter,FSharpRef<int>> tupledArg) {
         TextWriter item = tupledArg.Item1;
-        FSharpRef<int32> item2 = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> clo1 = (Driver.aav<Unit>((new Tuple<TextWriter,FSharpRef<int32>>(item, item2))));
+        FSharpRef<int> item2 = tupledArg.Item2;
+        FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> clo1 = (Driver.aav<Unit>((new Tuple<TextWriter,FSharpRef<int>>(item, item2))));
         return new ee(clo1);
       }
     }
