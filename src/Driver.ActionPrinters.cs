@@ -20,11 +20,11 @@ namespace FsLexYacc.FsYacc
 
             public override FSharpFunc<PrintfFormat<global::Microsoft.FSharp.Core.Unit, TextWriter, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit, global::Microsoft.FSharp.Core.Unit>, global::Microsoft.FSharp.Core.Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
-                var falloutWrite = tupledArg.Item1;
-                var i = tupledArg.Item2;
+                var writer = tupledArg.Item1;
+                var lineCount = tupledArg.Item2;
                 // Uses the same writer and the same counter cell as tupledArg, so the count stays
                 // shared.
-                var clo1 = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(falloutWrite, i));
+                var clo1 = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new Driver.mv(clo1);
             }
         }
@@ -121,12 +121,12 @@ namespace FsLexYacc.FsYacc
             public override FSharpFunc<PrintfFormat<FSharpFunc<int, FSharpFunc<string, Unit>>, TextWriter, Unit, Unit, Tuple<int, string>>, FSharpFunc<int, FSharpFunc<string, Unit>>> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
                 // A null tupledArg throws NullReferenceException here, before anything is built.
-                var falloutWrite = tupledArg.Item1;
-                var i = tupledArg.Item2;
+                var writer = tupledArg.Item1;
+                var lineCount = tupledArg.Item2;
                 // The new tuple holds the same writer and the same FSharpRef instance, so the
                 // counter stays shared with the caller. Passing a fresh ref cell here would detach
                 // the count from the caller's cell.
-                var clo1 = Driver.aav<FSharpFunc<int, FSharpFunc<string, Unit>>>(new Tuple<TextWriter, FSharpRef<int>>(falloutWrite, i));
+                var clo1 = Driver.aav<FSharpFunc<int, FSharpFunc<string, Unit>>>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new Driver.mz(clo1);
             }
         }
@@ -185,11 +185,11 @@ namespace FsLexYacc.FsYacc
 
             public override FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
-                var falloutWrite = tupledArg.Item1;
-                var i = tupledArg.Item2;
+                var writer = tupledArg.Item1;
+                var lineCount = tupledArg.Item2;
                 // Same shared writer and counter rule as in na: the ref cell passes through, not a
                 // copy.
-                var clo1 = Driver.aav<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(falloutWrite, i));
+                var clo1 = Driver.aav<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new Driver.nc(clo1);
             }
         }
@@ -226,11 +226,11 @@ namespace FsLexYacc.FsYacc
 
             public override FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
-                var falloutWrite = tupledArg.Item1;
-                var i = tupledArg.Item2;
+                var writer = tupledArg.Item1;
+                var lineCount = tupledArg.Item2;
                 // Shares the writer and counter cell with the caller, as the other entry points
                 // do.
-                var clo1 = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(falloutWrite, i));
+                var clo1 = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new Driver.ne(clo1);
             }
         }
@@ -300,11 +300,11 @@ namespace FsLexYacc.FsYacc
 
             public override FSharpFunc<PrintfFormat<FSharpFunc<int, FSharpFunc<string, Unit>>, TextWriter, Unit, Unit, Tuple<int, string>>, FSharpFunc<int, FSharpFunc<string, Unit>>> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
-                var falloutWrite = tupledArg.Item1;
-                var i = tupledArg.Item2;
+                var writer = tupledArg.Item1;
+                var lineCount = tupledArg.Item2;
                 // The counter cell passes through unchanged, keeping one count for every write
                 // made through this writer pair.
-                var clo1 = Driver.aav<FSharpFunc<int, FSharpFunc<string, Unit>>>(new Tuple<TextWriter, FSharpRef<int>>(falloutWrite, i));
+                var clo1 = Driver.aav<FSharpFunc<int, FSharpFunc<string, Unit>>>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new Driver.ni(clo1);
             }
         }
@@ -356,11 +356,11 @@ namespace FsLexYacc.FsYacc
 
             public override FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
-                var falloutWrite = tupledArg.Item1;
-                var i = tupledArg.Item2;
+                var writer = tupledArg.Item1;
+                var lineCount = tupledArg.Item2;
                 // Reuses the caller's writer and ref cell. Replacing either would split the output
                 // or the count.
-                var clo1 = Driver.aav<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(falloutWrite, i));
+                var clo1 = Driver.aav<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new Driver.nl(clo1);
             }
         }

@@ -102,11 +102,11 @@ namespace FsLexYacc.FsYacc
         {
             public override FSharpFunc<PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>, TextWriter, Unit, Unit, Tuple<string, string, string>>, FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
-                TextWriter textWriter = tupledArg.Item1;
-                FSharpRef<int> fsharpRef = tupledArg.Item2;
+                TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> lineCount = tupledArg.Item2;
                 // The writer and counter are packed into a new tuple and handed on together. The
                 // counter is a reference cell, so every stage that holds it sees the same value.
-                FSharpFunc<PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>, TextWriter, Unit, Unit>, FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>> funcFromConverter = Driver.aav<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>>(new Tuple<TextWriter, FSharpRef<int>>(textWriter, fsharpRef));
+                FSharpFunc<PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>, TextWriter, Unit, Unit>, FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>> funcFromConverter = Driver.aav<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new iq(funcFromConverter);
             }
         }
@@ -239,9 +239,9 @@ namespace FsLexYacc.FsYacc
         {
             public override FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
-                TextWriter textWriter = tupledArg.Item1;
-                FSharpRef<int> fsharpRef = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> funcFromConverter = Driver.aau<FSharpRef<int>, Unit>(new Tuple<TextWriter, FSharpRef<int>>(textWriter, fsharpRef));
+                TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> lineCount = tupledArg.Item2;
+                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> funcFromConverter = Driver.aau<FSharpRef<int>, Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new iz(funcFromConverter);
             }
         }
@@ -279,9 +279,9 @@ namespace FsLexYacc.FsYacc
         {
             public override FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
-                TextWriter textWriter = tupledArg.Item1;
-                FSharpRef<int> fsharpRef = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> funcFromConverter = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(textWriter, fsharpRef));
+                TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> lineCount = tupledArg.Item2;
+                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> funcFromConverter = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new jb(funcFromConverter);
             }
         }
@@ -316,9 +316,9 @@ namespace FsLexYacc.FsYacc
         {
             public override FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
-                TextWriter textWriter = tupledArg.Item1;
-                FSharpRef<int> fsharpRef = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> funcFromConverter = Driver.aau<FSharpRef<int>, Unit>(new Tuple<TextWriter, FSharpRef<int>>(textWriter, fsharpRef));
+                TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> lineCount = tupledArg.Item2;
+                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> funcFromConverter = Driver.aau<FSharpRef<int>, Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new jd(funcFromConverter);
             }
         }
@@ -346,9 +346,9 @@ namespace FsLexYacc.FsYacc
         {
             public override FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
-                TextWriter textWriter = tupledArg.Item1;
-                FSharpRef<int> fsharpRef = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> funcFromConverter = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(textWriter, fsharpRef));
+                TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> lineCount = tupledArg.Item2;
+                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> funcFromConverter = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new jf(funcFromConverter);
             }
         }
@@ -377,9 +377,9 @@ namespace FsLexYacc.FsYacc
         {
             public override FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
-                TextWriter textWriter = tupledArg.Item1;
-                FSharpRef<int> fsharpRef = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> funcFromConverter = Driver.aau<FSharpRef<int>, Unit>(new Tuple<TextWriter, FSharpRef<int>>(textWriter, fsharpRef));
+                TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> lineCount = tupledArg.Item2;
+                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> funcFromConverter = Driver.aau<FSharpRef<int>, Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new jh(funcFromConverter);
             }
         }

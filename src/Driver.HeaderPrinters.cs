@@ -37,12 +37,12 @@ namespace FsLexYacc.FsYacc {
       internal dr() {
       }
       public override FSharpFunc<PrintfFormat<FSharpFunc<string,FSharpFunc<string,Unit>>,TextWriter,Unit,Unit,Tuple<string,string>>,FSharpFunc<string,FSharpFunc<string,Unit>>> Invoke(Tuple<TextWriter,FSharpRef<int>> tupledArg) {
-        TextWriter item = tupledArg.Item1;
-        FSharpRef<int> item2 = tupledArg.Item2;
+        TextWriter writer = tupledArg.Item1;
+        FSharpRef<int> lineCount = tupledArg.Item2;
         // The tuple is rebuilt from the same writer and the same FSharpRef cell, so the counter is
         // shared by reference. Any change aav makes to it is seen by every other helper built from
         // that cell.
-        FSharpFunc<PrintfFormat<FSharpFunc<string,FSharpFunc<string,Unit>>,TextWriter,Unit,Unit>,FSharpFunc<string,FSharpFunc<string,Unit>>> clo1 = (Driver.aav<FSharpFunc<string,FSharpFunc<string,Unit>>>((new Tuple<TextWriter,FSharpRef<int>>(item, item2))));
+        FSharpFunc<PrintfFormat<FSharpFunc<string,FSharpFunc<string,Unit>>,TextWriter,Unit,Unit>,FSharpFunc<string,FSharpFunc<string,Unit>>> clo1 = (Driver.aav<FSharpFunc<string,FSharpFunc<string,Unit>>>((new Tuple<TextWriter,FSharpRef<int>>(writer, lineCount))));
         return new dq(clo1);
       }
     }
@@ -88,9 +88,9 @@ namespace FsLexYacc.FsYacc {
       internal du() {
       }
       public override FSharpFunc<PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit,string>,FSharpFunc<string,Unit>> Invoke(Tuple<TextWriter,FSharpRef<int>> tupledArg) {
-        TextWriter item = tupledArg.Item1;
-        FSharpRef<int> item2 = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit>,FSharpFunc<string,Unit>> clo1 = (Driver.aav<FSharpFunc<string,Unit>>((new Tuple<TextWriter,FSharpRef<int>>(item, item2))));
+        TextWriter writer = tupledArg.Item1;
+        FSharpRef<int> lineCount = tupledArg.Item2;
+        FSharpFunc<PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit>,FSharpFunc<string,Unit>> clo1 = (Driver.aav<FSharpFunc<string,Unit>>((new Tuple<TextWriter,FSharpRef<int>>(writer, lineCount))));
         return new dt(clo1);
       }
     }
@@ -120,9 +120,9 @@ namespace FsLexYacc.FsYacc {
       internal dw() {
       }
       public override FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit,Unit>,Unit> Invoke(Tuple<TextWriter,FSharpRef<int>> tupledArg) {
-        TextWriter item = tupledArg.Item1;
-        FSharpRef<int> item2 = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> clo1 = (Driver.aav<Unit>((new Tuple<TextWriter,FSharpRef<int>>(item, item2))));
+        TextWriter writer = tupledArg.Item1;
+        FSharpRef<int> lineCount = tupledArg.Item2;
+        FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> clo1 = (Driver.aav<Unit>((new Tuple<TextWriter,FSharpRef<int>>(writer, lineCount))));
         return new dv(clo1);
       }
     }
@@ -151,9 +151,9 @@ namespace FsLexYacc.FsYacc {
       internal dy() {
       }
       public override FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit,Unit>,Unit> Invoke(Tuple<TextWriter,FSharpRef<int>> tupledArg) {
-        TextWriter item = tupledArg.Item1;
-        FSharpRef<int> item2 = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> clo1 = (Driver.aav<Unit>((new Tuple<TextWriter,FSharpRef<int>>(item, item2))));
+        TextWriter writer = tupledArg.Item1;
+        FSharpRef<int> lineCount = tupledArg.Item2;
+        FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> clo1 = (Driver.aav<Unit>((new Tuple<TextWriter,FSharpRef<int>>(writer, lineCount))));
         return new dx(clo1);
       }
     }
@@ -197,9 +197,9 @@ namespace FsLexYacc.FsYacc {
       internal eb() {
       }
       public override FSharpFunc<PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit,string>,FSharpFunc<string,Unit>> Invoke(Tuple<TextWriter,FSharpRef<int>> tupledArg) {
-        TextWriter item = tupledArg.Item1;
-        FSharpRef<int> item2 = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit>,FSharpFunc<string,Unit>> clo1 = (Driver.aav<FSharpFunc<string,Unit>>((new Tuple<TextWriter,FSharpRef<int>>(item, item2))));
+        TextWriter writer = tupledArg.Item1;
+        FSharpRef<int> lineCount = tupledArg.Item2;
+        FSharpFunc<PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit>,FSharpFunc<string,Unit>> clo1 = (Driver.aav<FSharpFunc<string,Unit>>((new Tuple<TextWriter,FSharpRef<int>>(writer, lineCount))));
         return new ea(clo1);
       }
     }
@@ -228,9 +228,9 @@ namespace FsLexYacc.FsYacc {
       internal ed() {
       }
       public override FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit,Unit>,Unit> Invoke(Tuple<TextWriter,FSharpRef<int>> tupledArg) {
-        TextWriter item = tupledArg.Item1;
-        FSharpRef<int> item2 = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> clo1 = (Driver.aav<Unit>((new Tuple<TextWriter,FSharpRef<int>>(item, item2))));
+        TextWriter writer = tupledArg.Item1;
+        FSharpRef<int> lineCount = tupledArg.Item2;
+        FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> clo1 = (Driver.aav<Unit>((new Tuple<TextWriter,FSharpRef<int>>(writer, lineCount))));
         return new ec(clo1);
       }
     }
@@ -259,9 +259,9 @@ namespace FsLexYacc.FsYacc {
       internal ef() {
       }
       public override FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit,Unit>,Unit> Invoke(Tuple<TextWriter,FSharpRef<int>> tupledArg) {
-        TextWriter item = tupledArg.Item1;
-        FSharpRef<int> item2 = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> clo1 = (Driver.aav<Unit>((new Tuple<TextWriter,FSharpRef<int>>(item, item2))));
+        TextWriter writer = tupledArg.Item1;
+        FSharpRef<int> lineCount = tupledArg.Item2;
+        FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> clo1 = (Driver.aav<Unit>((new Tuple<TextWriter,FSharpRef<int>>(writer, lineCount))));
         return new ee(clo1);
       }
     }

@@ -339,12 +339,12 @@ namespace FsLexYacc
 
                 public override FSharpFunc<_printfIntString, FSharpFunc<int, FSharpFunc<string, Unit>>> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
                 {
-                    TextWriter textWriter = tupledArg.Item1;
-                    FSharpRef<int> value = tupledArg.Item2;
+                    TextWriter writer = tupledArg.Item1;
+                    FSharpRef<int> lineCount = tupledArg.Item2;
                     // This is the same pattern as the unit variants, except that the result type
                     // is the curried int-then-string printer rather than Unit. That type argument
                     // must stay in step with the format's first type argument.
-                    FSharpFunc<_printfIntStringBase, FSharpFunc<int, FSharpFunc<string, Unit>>> printer = aav<FSharpFunc<int, FSharpFunc<string, Unit>>>(new Tuple<TextWriter, FSharpRef<int>>(textWriter, value));
+                    FSharpFunc<_printfIntStringBase, FSharpFunc<int, FSharpFunc<string, Unit>>> printer = aav<FSharpFunc<int, FSharpFunc<string, Unit>>>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
                     return new gq(printer);
                 }
             }

@@ -17,14 +17,14 @@ internal class ls : FSharpFunc  <Tuple  <System.IO.TextWriter,FSharpRef<int>>,FS
   internal ls()  {
   }
   /// <summary>
-  /// First step of a curried print: binds the writer and the indent ref, then returns a function
+  /// First step of a curried print: binds the writer and the line count cell, then returns a function
   /// that waits for the format string. The int and string arguments are then applied one call at a
   /// time.
   /// </summary>
   public override  FSharpFunc  <PrintfFormat  <FSharpFunc  <int,FSharpFunc  <string,Unit>>,System.IO.TextWriter,Unit,Unit,Tuple  <int,string>>,FSharpFunc  <int,FSharpFunc  <string,Unit>>>  Invoke(Tuple  <System.IO.TextWriter,FSharpRef<int>>  tupledArg)  {
     var writer = tupledArg.Item1;
-    var indent = tupledArg.Item2;
-    var printer = Driver.aav<FSharpFunc<Int32,FSharpFunc<String,Unit>>>(new Tuple<System.IO.TextWriter,FSharpRef<int>>(writer, indent));
+    var lineCount = tupledArg.Item2;
+    var printer = Driver.aav<FSharpFunc<Int32,FSharpFunc<String,Unit>>>(new Tuple<System.IO.TextWriter,FSharpRef<int>>(writer, lineCount));
     return new lr(printer);
   }
 }
@@ -63,8 +63,8 @@ internal class lv : FSharpFunc  <Tuple  <System.IO.TextWriter,FSharpRef<int>>,FS
   /// </summary>
   public override  FSharpFunc  <PrintfFormat  <FSharpFunc  <String,Unit>,System.IO.TextWriter,Unit,Unit,String>,FSharpFunc  <String,Unit>>  Invoke(Tuple  <System.IO.TextWriter,FSharpRef<int>>  tupledArg)  {
     var writer = tupledArg.Item1;
-    var indent = tupledArg.Item2;
-    var printer = Driver.aav<FSharpFunc<String,Unit>>(new Tuple<System.IO.TextWriter,FSharpRef<int>>(writer, indent));
+    var lineCount = tupledArg.Item2;
+    var printer = Driver.aav<FSharpFunc<String,Unit>>(new Tuple<System.IO.TextWriter,FSharpRef<int>>(writer, lineCount));
     return new lu(printer);
   }
 }
@@ -92,8 +92,8 @@ internal class lx : FSharpFunc  <Tuple  <System.IO.TextWriter,FSharpRef<int>>,FS
   /// </summary>
   public override  FSharpFunc  <PrintfFormat  <Unit,System.IO.TextWriter,Unit,Unit,Unit>,Unit>  Invoke(Tuple  <System.IO.TextWriter,FSharpRef<int>>  tupledArg)  {
     var writer = tupledArg.Item1;
-    var indent = tupledArg.Item2;
-    var printer = Driver.aav<Unit>(new Tuple<System.IO.TextWriter,FSharpRef<int>>(writer, indent));
+    var lineCount = tupledArg.Item2;
+    var printer = Driver.aav<Unit>(new Tuple<System.IO.TextWriter,FSharpRef<int>>(writer, lineCount));
     return new lw(printer);
   }
 }
@@ -163,19 +163,19 @@ internal class mc : FSharpFunc  <Tuple  <System.IO.TextWriter,FSharpRef<int>>,FS
   }
   /// <summary>
   /// First step for formats taking int, int, string, as used by the symbol binding line. The writer
-  /// and indent ref pass straight into fprintf.
+  /// and line count cell pass straight into aav.
   /// </summary>
   public override  FSharpFunc  <PrintfFormat  <FSharpFunc  <Int32,FSharpFunc  <int,FSharpFunc  <String,Unit>>>,System.IO.TextWriter,Unit,Unit,Tuple  <int,int,string>>,FSharpFunc  <int,FSharpFunc  <int,FSharpFunc  <String,Unit>>>>  Invoke(Tuple  <System.IO.TextWriter,FSharpRef<int>>  tupledArg)  {
     var writer = tupledArg.Item1;
-    var indent = tupledArg.Item2;
-    var printer = Driver.aav<FSharpFunc<Int32,FSharpFunc<Int32,FSharpFunc<String,Unit>>>>(new Tuple<System.IO.TextWriter,FSharpRef<int>>(writer, indent));
+    var lineCount = tupledArg.Item2;
+    var printer = Driver.aav<FSharpFunc<Int32,FSharpFunc<Int32,FSharpFunc<String,Unit>>>>(new Tuple<System.IO.TextWriter,FSharpRef<int>>(writer, lineCount));
     return new mb(printer);
   }
 }
 [Serializable]
 internal class md : Microsoft.FSharp.Core.OptimizedClosures.FSharpFunc<Int32,AST.Symbol,Unit>  {
   /// <summary>
-  /// Writer and shared indent counter, passed unchanged to every print call this closure makes.
+  /// Writer and shared line count cell, passed unchanged to every print call this closure makes.
   /// </summary>
   public Tuple<System.IO.TextWriter,FSharpRef<int>> cos;
   public FSharpTypeFunc cprintfn;

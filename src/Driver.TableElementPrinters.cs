@@ -14,12 +14,12 @@ namespace FsLexYacc.FsYacc {
         internal class lc : FSharpFunc<Tuple<System.IO.TextWriter, FSharpRef<int>>, FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<System.IO.TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>,System.IO.TextWriter,Unit,Unit,Tuple<FSharpFunc<System.IO.TextWriter,FSharpFunc<int,Unit>>,int>>,FSharpFunc<FSharpFunc<System.IO.TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>>> {
             internal lc() {}
             public override FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<System.IO.TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>,System.IO.TextWriter,Unit,Unit,Tuple<FSharpFunc<System.IO.TextWriter,FSharpFunc<int,Unit>>,int>>,FSharpFunc<FSharpFunc<System.IO.TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>> Invoke(Tuple<System.IO.TextWriter, FSharpRef<int>> tupledArg) {
-                System.IO.TextWriter a = tupledArg.Item1;
-                FSharpRef<int> b = tupledArg.Item2;
+                System.IO.TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> lineCount = tupledArg.Item2;
                 // The writer and the counter cell go to Driver.aau together in one tuple.
                 // FSharpRef is a reference cell, so aau gets the caller's cell object itself.
                 // Any change made to it is visible to the caller after the call.
-                FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>,TextWriter,Unit,Unit>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>> c = Driver.aau<FSharpRef<int>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>>(new Tuple<TextWriter, FSharpRef<int>>(a, b));
+                FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>,TextWriter,Unit,Unit>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>> c = Driver.aau<FSharpRef<int>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new Driver.lb(c);
             }
         }
@@ -86,9 +86,9 @@ namespace FsLexYacc.FsYacc {
         internal class lh : FSharpFunc<Tuple<System.IO.TextWriter, FSharpRef<int>>, FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<System.IO.TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>,System.IO.TextWriter,Unit,Unit,Tuple<FSharpFunc<System.IO.TextWriter,FSharpFunc<int,Unit>>,int>>,FSharpFunc<FSharpFunc<System.IO.TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>>> {
             internal lh() {}
             public override FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<System.IO.TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>,System.IO.TextWriter,Unit,Unit,Tuple<FSharpFunc<System.IO.TextWriter,FSharpFunc<int,Unit>>,int>>,FSharpFunc<FSharpFunc<System.IO.TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>> Invoke(Tuple<System.IO.TextWriter, FSharpRef<int>> tupledArg) {
-                System.IO.TextWriter a = tupledArg.Item1;
-                FSharpRef<int> b = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>,TextWriter,Unit,Unit>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>> c = Driver.aau<FSharpRef<int>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>>(new Tuple<TextWriter, FSharpRef<int>>(a, b));
+                System.IO.TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> lineCount = tupledArg.Item2;
+                FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>,TextWriter,Unit,Unit>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>> c = Driver.aau<FSharpRef<int>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new Driver.lg(c);
             }
         }
@@ -125,12 +125,12 @@ namespace FsLexYacc.FsYacc {
         internal class lk : FSharpFunc<Tuple<System.IO.TextWriter, FSharpRef<int>>, FSharpFunc<PrintfFormat<Unit,System.IO.TextWriter,Unit,Unit,Unit>,Unit>> {
             internal lk() {}
             public override FSharpFunc<PrintfFormat<Unit,System.IO.TextWriter,Unit,Unit,Unit>,Unit> Invoke(Tuple<System.IO.TextWriter, FSharpRef<int>> tupledArg) {
-                System.IO.TextWriter a = tupledArg.Item1;
-                FSharpRef<int> b = tupledArg.Item2;
+                System.IO.TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> lineCount = tupledArg.Item2;
                 // Calls aav, the line printer, while lm calls aau, which writes no newline.
                 // Both receive the same writer-and-counter tuple. lo makes the same call as
                 // this one.
-                FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> c = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(a, b));
+                FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> c = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new Driver.lj(c);
             }
         }
@@ -149,9 +149,9 @@ namespace FsLexYacc.FsYacc {
         internal class lm : FSharpFunc<Tuple<System.IO.TextWriter, FSharpRef<int>>, FSharpFunc<PrintfFormat<Unit,System.IO.TextWriter,Unit,Unit,Unit>,Unit>> {
             internal lm() {}
             public override FSharpFunc<PrintfFormat<Unit,System.IO.TextWriter,Unit,Unit,Unit>,Unit> Invoke(Tuple<System.IO.TextWriter, FSharpRef<int>> tupledArg) {
-                System.IO.TextWriter a = tupledArg.Item1;
-                FSharpRef<int> b = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> c = Driver.aau<FSharpRef<int>,Unit>(new Tuple<TextWriter, FSharpRef<int>>(a, b));
+                System.IO.TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> lineCount = tupledArg.Item2;
+                FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> c = Driver.aau<FSharpRef<int>,Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new Driver.ll(c);
             }
         }
@@ -170,9 +170,9 @@ namespace FsLexYacc.FsYacc {
         internal class lo : FSharpFunc<Tuple<System.IO.TextWriter, FSharpRef<int>>, FSharpFunc<PrintfFormat<Unit,System.IO.TextWriter,Unit,Unit,Unit>,Unit>> {
             internal lo() {}
             public override FSharpFunc<PrintfFormat<Unit,System.IO.TextWriter,Unit,Unit,Unit>,Unit> Invoke(Tuple<System.IO.TextWriter, FSharpRef<int>> tupledArg) {
-                System.IO.TextWriter a = tupledArg.Item1;
-                FSharpRef<int> b = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> c = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(a, b));
+                System.IO.TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> lineCount = tupledArg.Item2;
+                FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> c = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new Driver.ln(c);
             }
         }

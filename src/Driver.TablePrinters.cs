@@ -23,8 +23,8 @@ namespace FsLexYacc.FsYacc
       /// </summary>
       public override FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
       {
-        TextWriter oc = tupledArg.Item1; FSharpRef<int> cx = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> clo1 = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(oc, cx));
+        TextWriter writer = tupledArg.Item1; FSharpRef<int> lineCount = tupledArg.Item2;
+        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> clo1 = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
         return new Driver.jj(clo1);
       }
     }
@@ -72,8 +72,8 @@ namespace FsLexYacc.FsYacc
 
       public override FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
       {
-        TextWriter oc = tupledArg.Item1; FSharpRef<int> cx = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> clo1 = Driver.aau<FSharpRef<int>, Unit>(new Tuple<TextWriter, FSharpRef<int>>(oc, cx));
+        TextWriter writer = tupledArg.Item1; FSharpRef<int> lineCount = tupledArg.Item2;
+        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> clo1 = Driver.aau<FSharpRef<int>, Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
         return new Driver.jl(clo1);
       }
     }
@@ -107,8 +107,8 @@ namespace FsLexYacc.FsYacc
 
       public override FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
       {
-        TextWriter oc = tupledArg.Item1; FSharpRef<int> cx = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> clo1 = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(oc, cx));
+        TextWriter writer = tupledArg.Item1; FSharpRef<int> lineCount = tupledArg.Item2;
+        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> clo1 = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
         return new Driver.jn(clo1);
       }
     }
@@ -168,8 +168,8 @@ namespace FsLexYacc.FsYacc
 
       public override FSharpFunc<PrintfFormat<FSharpFunc<int, Unit>, TextWriter, Unit, Unit, int>, FSharpFunc<int, Unit>> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
       {
-        TextWriter oc = tupledArg.Item1; FSharpRef<int> cx = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<FSharpFunc<int, Unit>, TextWriter, Unit, Unit>, FSharpFunc<int, Unit>> clo1 = Driver.aav<FSharpFunc<int, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(oc, cx));
+        TextWriter writer = tupledArg.Item1; FSharpRef<int> lineCount = tupledArg.Item2;
+        FSharpFunc<PrintfFormat<FSharpFunc<int, Unit>, TextWriter, Unit, Unit>, FSharpFunc<int, Unit>> clo1 = Driver.aav<FSharpFunc<int, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
         return new Driver.jq(clo1);
       }
     }
@@ -200,8 +200,8 @@ namespace FsLexYacc.FsYacc
 
       public override FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
       {
-        TextWriter oc = tupledArg.Item1; FSharpRef<int> cx = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> clo1 = Driver.aau<FSharpRef<int>, Unit>(new Tuple<TextWriter, FSharpRef<int>>(oc, cx));
+        TextWriter writer = tupledArg.Item1; FSharpRef<int> lineCount = tupledArg.Item2;
+        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> clo1 = Driver.aau<FSharpRef<int>, Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
         return new Driver.js(clo1);
       }
     }
@@ -232,8 +232,8 @@ namespace FsLexYacc.FsYacc
 
       public override FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
       {
-        TextWriter oc = tupledArg.Item1; FSharpRef<int> cx = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> clo1 = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(oc, cx));
+        TextWriter writer = tupledArg.Item1; FSharpRef<int> lineCount = tupledArg.Item2;
+        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> clo1 = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
         return new Driver.ju(clo1);
       }
     }
@@ -264,8 +264,8 @@ namespace FsLexYacc.FsYacc
 
       public override FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
       {
-        TextWriter oc = tupledArg.Item1; FSharpRef<int> cx = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> clo1 = Driver.aau<FSharpRef<int>, Unit>(new Tuple<TextWriter, FSharpRef<int>>(oc, cx));
+        TextWriter writer = tupledArg.Item1; FSharpRef<int> lineCount = tupledArg.Item2;
+        FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> clo1 = Driver.aau<FSharpRef<int>, Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
         return new Driver.jw(clo1);
       }
     }

@@ -45,12 +45,12 @@ namespace FsLexYacc.FsYacc
             }
             public override FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
-                TextWriter item = tupledArg.Item1;
-                FSharpRef<int> item2 = tupledArg.Item2;
+                TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> lineCount = tupledArg.Item2;
                 // The new tuple holds the same writer and the same FSharpRef cell as the caller's
                 // tuple. Any change made through the cell is therefore seen by every other holder
                 // of it.
-                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> fSharpFunc = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(item, item2));
+                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> fSharpFunc = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
                 // Rewraps the result so callers receive the five-argument signature declared by
                 // this class.
                 return new Driver.WriteLineClosure1(fSharpFunc);
@@ -87,9 +87,9 @@ namespace FsLexYacc.FsYacc
             }
             public override FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
-                TextWriter item = tupledArg.Item1;
-                FSharpRef<int> item2 = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> fSharpFunc = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(item, item2));
+                TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> lineCount = tupledArg.Item2;
+                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> fSharpFunc = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new Driver.WriteLineClosure2(fSharpFunc);
             }
         }
@@ -149,11 +149,11 @@ namespace FsLexYacc.FsYacc
             }
             public override FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit, string>, FSharpFunc<string, Unit>> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
-                TextWriter item = tupledArg.Item1;
-                FSharpRef<int> item2 = tupledArg.Item2;
+                TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> lineCount = tupledArg.Item2;
                 // Here the type argument is the pending function type rather than Unit, because
                 // output happens only after the string arrives.
-                FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> fSharpFunc = Driver.aav<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(item, item2));
+                FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> fSharpFunc = Driver.aav<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new Driver.StringFormatClosure(fSharpFunc);
             }
         }
@@ -187,9 +187,9 @@ namespace FsLexYacc.FsYacc
             }
             public override FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
-                TextWriter item = tupledArg.Item1;
-                FSharpRef<int> item2 = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> fSharpFunc = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(item, item2));
+                TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> lineCount = tupledArg.Item2;
+                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> fSharpFunc = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new Driver.WriteLineClosure3(fSharpFunc);
             }
         }
@@ -223,9 +223,9 @@ namespace FsLexYacc.FsYacc
             }
             public override FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
-                TextWriter item = tupledArg.Item1;
-                FSharpRef<int> item2 = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> fSharpFunc = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(item, item2));
+                TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> lineCount = tupledArg.Item2;
+                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> fSharpFunc = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new Driver.WriteLineClosure4(fSharpFunc);
             }
         }
@@ -259,9 +259,9 @@ namespace FsLexYacc.FsYacc
             }
             public override FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
-                TextWriter item = tupledArg.Item1;
-                FSharpRef<int> item2 = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> fSharpFunc = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(item, item2));
+                TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> lineCount = tupledArg.Item2;
+                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> fSharpFunc = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new Driver.WriteLineClosure5(fSharpFunc);
             }
         }
@@ -295,9 +295,9 @@ namespace FsLexYacc.FsYacc
             }
             public override FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
-                TextWriter item = tupledArg.Item1;
-                FSharpRef<int> item2 = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> fSharpFunc = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(item, item2));
+                TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> lineCount = tupledArg.Item2;
+                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> fSharpFunc = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new Driver.WriteLineClosure6(fSharpFunc);
             }
         }

@@ -5,7 +5,7 @@ namespace FsLexYacc.FsYacc
     internal static partial class Driver
     {
         /// <summary>
-        /// Turns an output pair (writer, position cell) into a function that takes a format whose
+        /// Turns an output pair (writer, line count cell) into a function that takes a format whose
         /// result is a function of one int. The pair is taken as a tuple, so both parts must be
         /// given together.
         /// </summary>
@@ -20,12 +20,12 @@ namespace FsLexYacc.FsYacc
             /// </summary>
             public override FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<FSharpFunc<int, Unit>, global::System.IO.TextWriter, Unit, Unit, int>, FSharpFunc<int, Unit>> Invoke(Tuple<global::System.IO.TextWriter, FSharpRef<int>> tupledArg)
             {
-                global::System.IO.TextWriter os = tupledArg.Item1;
-                FSharpRef<int> pos = tupledArg.Item2;
+                global::System.IO.TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> lineCount = tupledArg.Item2;
                 // A new tuple is built, but it holds the same writer and the same FSharpRef<int>
-                // cell. Any change to the position made through it is seen by every holder of the
+                // cell. Any change to the line count made through it is seen by every holder of the
                 // original pair.
-                FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<FSharpFunc<int, Unit>, global::System.IO.TextWriter, Unit, Unit>, FSharpFunc<int, Unit>> cont = Driver.aav<FSharpFunc<int, Unit>>(new Tuple<global::System.IO.TextWriter, FSharpRef<int>>(os, pos));
+                FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<FSharpFunc<int, Unit>, global::System.IO.TextWriter, Unit, Unit>, FSharpFunc<int, Unit>> cont = Driver.aav<FSharpFunc<int, Unit>>(new Tuple<global::System.IO.TextWriter, FSharpRef<int>>(writer, lineCount));
                 // The result of Driver.aav takes a four-parameter format. The wrapper lets callers
                 // pass the five-parameter form instead.
                 return new Driver.hh(cont);
@@ -65,10 +65,10 @@ namespace FsLexYacc.FsYacc
             }
             public override FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<global::System.IO.TextWriter, FSharpRef<int>> tupledArg)
             {
-                global::System.IO.TextWriter os = tupledArg.Item1;
-                FSharpRef<int> pos = tupledArg.Item2;
-                // The shared position cell is passed on unchanged, as in hi.
-                FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit>, Unit> cont = Driver.aav<Unit>(new Tuple<global::System.IO.TextWriter, FSharpRef<int>>(os, pos));
+                global::System.IO.TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> lineCount = tupledArg.Item2;
+                // The shared line count cell is passed on unchanged, as in hi.
+                FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit>, Unit> cont = Driver.aav<Unit>(new Tuple<global::System.IO.TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new Driver.hj(cont);
             }
         }
@@ -104,9 +104,9 @@ namespace FsLexYacc.FsYacc
             }
             public override FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<global::System.IO.TextWriter, FSharpRef<int>> tupledArg)
             {
-                global::System.IO.TextWriter os = tupledArg.Item1;
-                FSharpRef<int> pos = tupledArg.Item2;
-                FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit>, Unit> cont = Driver.aav<Unit>(new Tuple<global::System.IO.TextWriter, FSharpRef<int>>(os, pos));
+                global::System.IO.TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> lineCount = tupledArg.Item2;
+                FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit>, Unit> cont = Driver.aav<Unit>(new Tuple<global::System.IO.TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new Driver.hl(cont);
             }
         }
@@ -141,9 +141,9 @@ namespace FsLexYacc.FsYacc
             }
             public override FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<global::System.IO.TextWriter, FSharpRef<int>> tupledArg)
             {
-                global::System.IO.TextWriter os = tupledArg.Item1;
-                FSharpRef<int> pos = tupledArg.Item2;
-                FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit>, Unit> cont = Driver.aav<Unit>(new Tuple<global::System.IO.TextWriter, FSharpRef<int>>(os, pos));
+                global::System.IO.TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> lineCount = tupledArg.Item2;
+                FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit>, Unit> cont = Driver.aav<Unit>(new Tuple<global::System.IO.TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new Driver.hn(cont);
             }
         }
@@ -178,9 +178,9 @@ namespace FsLexYacc.FsYacc
             }
             public override FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<global::System.IO.TextWriter, FSharpRef<int>> tupledArg)
             {
-                global::System.IO.TextWriter os = tupledArg.Item1;
-                FSharpRef<int> pos = tupledArg.Item2;
-                FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit>, Unit> cont = Driver.aav<Unit>(new Tuple<global::System.IO.TextWriter, FSharpRef<int>>(os, pos));
+                global::System.IO.TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> lineCount = tupledArg.Item2;
+                FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit>, Unit> cont = Driver.aav<Unit>(new Tuple<global::System.IO.TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new Driver.hp(cont);
             }
         }
@@ -282,7 +282,7 @@ namespace FsLexYacc.FsYacc
         }
 
         /// <summary>
-        /// Factory for the three-string case. It shares the writer and position cell with the other
+        /// Factory for the three-string case. It shares the writer and line count cell with the other
         /// factories when given the same pair.
         /// </summary>
         [Serializable]
@@ -293,9 +293,9 @@ namespace FsLexYacc.FsYacc
             }
             public override FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>, global::System.IO.TextWriter, Unit, Unit, Tuple<string, string, string>>, FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>> Invoke(Tuple<global::System.IO.TextWriter, FSharpRef<int>> tupledArg)
             {
-                global::System.IO.TextWriter os = tupledArg.Item1;
-                FSharpRef<int> pos = tupledArg.Item2;
-                FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>, global::System.IO.TextWriter, Unit, Unit>, FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>> cont = Driver.aav<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>>(new Tuple<global::System.IO.TextWriter, FSharpRef<int>>(os, pos));
+                global::System.IO.TextWriter writer = tupledArg.Item1;
+                FSharpRef<int> lineCount = tupledArg.Item2;
+                FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>, global::System.IO.TextWriter, Unit, Unit>, FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>> cont = Driver.aav<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>>(new Tuple<global::System.IO.TextWriter, FSharpRef<int>>(writer, lineCount));
                 return new Driver.hu(cont);
             }
         }
@@ -305,7 +305,7 @@ namespace FsLexYacc.FsYacc
         {
             /// <summary>
             /// Output pair captured for later writes. The FSharpRef&lt;int&gt; inside is shared, so
-            /// position updates are visible to every closure built from the same pair.
+            /// line count updates are visible to every closure built from the same pair.
             /// </summary>
             public Tuple<global::System.IO.TextWriter, FSharpRef<int>> cos;
             /// <summary>
