@@ -123,9 +123,7 @@ namespace FsLexYacc.FsYacc
         {
             public override bool Invoke(Tuple<string, int> tupledArg)
             {
-                string item = tupledArg.Item1;
-                int item2 = tupledArg.Item2;
-                return item2 > 1;
+                return tupledArg.Item2 > 1;
             }
         }
 
@@ -169,9 +167,7 @@ namespace FsLexYacc.FsYacc
         {
             public override bool Invoke(Tuple<string, int> tupledArg)
             {
-                string item = tupledArg.Item1;
-                int item2 = tupledArg.Item2;
-                return item2 > 1;
+                return tupledArg.Item2 > 1;
             }
         }
 

@@ -21,7 +21,7 @@ namespace FsLexYacc.FsYacc {
       /// one. Tuple&lt;string,string&gt; is its captured-argument type.
       /// </summary>
       public override FSharpFunc<string,FSharpFunc<string,Unit>> Invoke(PrintfFormat<FSharpFunc<string,FSharpFunc<string,Unit>>,TextWriter,Unit,Unit,Tuple<string,string>> arg10) {
-        FSharpFunc<string,FSharpFunc<string,Unit>> clo1 = (this.clo1.Invoke(arg10));
+        FSharpFunc<string,FSharpFunc<string,Unit>> clo1 = this.clo1.Invoke(arg10);
         // dp receives the function that is still waiting for both strings.
         return new dp(clo1);
       }
@@ -42,7 +42,7 @@ namespace FsLexYacc.FsYacc {
         // The tuple is rebuilt from the same writer and the same FSharpRef cell, so the counter is
         // shared by reference. Any change aav makes to it is seen by every other helper built from
         // that cell.
-        FSharpFunc<PrintfFormat<FSharpFunc<string,FSharpFunc<string,Unit>>,TextWriter,Unit,Unit>,FSharpFunc<string,FSharpFunc<string,Unit>>> clo1 = (Driver.aav<FSharpFunc<string,FSharpFunc<string,Unit>>>((new Tuple<TextWriter,FSharpRef<int>>(writer, lineCount))));
+        FSharpFunc<PrintfFormat<FSharpFunc<string,FSharpFunc<string,Unit>>,TextWriter,Unit,Unit>,FSharpFunc<string,FSharpFunc<string,Unit>>> clo1 = Driver.aav<FSharpFunc<string,FSharpFunc<string,Unit>>>(new Tuple<TextWriter,FSharpRef<int>>(writer, lineCount));
         return new dq(clo1);
       }
     }
@@ -59,7 +59,7 @@ namespace FsLexYacc.FsYacc {
         this.clo2 = clo2;
       }
       public override Unit Invoke(string arg20) {
-        return (this.clo2.Invoke(arg20));
+        return this.clo2.Invoke(arg20);
       }
     }
 
@@ -75,7 +75,7 @@ namespace FsLexYacc.FsYacc {
         this.clo1 = clo1;
       }
       public override FSharpFunc<string,Unit> Invoke(PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit,string> arg10) {
-        FSharpFunc<string,Unit> clo1 = (this.clo1.Invoke(arg10));
+        FSharpFunc<string,Unit> clo1 = this.clo1.Invoke(arg10);
         return new ds(clo1);
       }
     }
@@ -90,7 +90,7 @@ namespace FsLexYacc.FsYacc {
       public override FSharpFunc<PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit,string>,FSharpFunc<string,Unit>> Invoke(Tuple<TextWriter,FSharpRef<int>> tupledArg) {
         TextWriter writer = tupledArg.Item1;
         FSharpRef<int> lineCount = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit>,FSharpFunc<string,Unit>> clo1 = (Driver.aav<FSharpFunc<string,Unit>>((new Tuple<TextWriter,FSharpRef<int>>(writer, lineCount))));
+        FSharpFunc<PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit>,FSharpFunc<string,Unit>> clo1 = Driver.aav<FSharpFunc<string,Unit>>(new Tuple<TextWriter,FSharpRef<int>>(writer, lineCount));
         return new dt(clo1);
       }
     }
@@ -107,8 +107,7 @@ namespace FsLexYacc.FsYacc {
         this.clo1 = clo1;
       }
       public override Unit Invoke(PrintfFormat<Unit,TextWriter,Unit,Unit,Unit> arg10) {
-        Unit clo1 = (this.clo1.Invoke(arg10));
-        return (clo1);
+        return this.clo1.Invoke(arg10);
       }
     }
 
@@ -122,7 +121,7 @@ namespace FsLexYacc.FsYacc {
       public override FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit,Unit>,Unit> Invoke(Tuple<TextWriter,FSharpRef<int>> tupledArg) {
         TextWriter writer = tupledArg.Item1;
         FSharpRef<int> lineCount = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> clo1 = (Driver.aav<Unit>((new Tuple<TextWriter,FSharpRef<int>>(writer, lineCount))));
+        FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> clo1 = Driver.aav<Unit>(new Tuple<TextWriter,FSharpRef<int>>(writer, lineCount));
         return new dv(clo1);
       }
     }
@@ -138,8 +137,7 @@ namespace FsLexYacc.FsYacc {
         this.clo1 = clo1;
       }
       public override Unit Invoke(PrintfFormat<Unit,TextWriter,Unit,Unit,Unit> arg10) {
-        Unit clo1 = (this.clo1.Invoke(arg10));
-        return (clo1);
+        return this.clo1.Invoke(arg10);
       }
     }
 
@@ -153,7 +151,7 @@ namespace FsLexYacc.FsYacc {
       public override FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit,Unit>,Unit> Invoke(Tuple<TextWriter,FSharpRef<int>> tupledArg) {
         TextWriter writer = tupledArg.Item1;
         FSharpRef<int> lineCount = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> clo1 = (Driver.aav<Unit>((new Tuple<TextWriter,FSharpRef<int>>(writer, lineCount))));
+        FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> clo1 = Driver.aav<Unit>(new Tuple<TextWriter,FSharpRef<int>>(writer, lineCount));
         return new dx(clo1);
       }
     }
@@ -169,7 +167,7 @@ namespace FsLexYacc.FsYacc {
         this.clo2 = clo2;
       }
       public override Unit Invoke(string arg20) {
-        return (this.clo2.Invoke(arg20));
+        return this.clo2.Invoke(arg20);
       }
     }
 
@@ -184,7 +182,7 @@ namespace FsLexYacc.FsYacc {
         this.clo1 = clo1;
       }
       public override FSharpFunc<string,Unit> Invoke(PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit,string> arg10) {
-        FSharpFunc<string,Unit> clo1 = (this.clo1.Invoke(arg10));
+        FSharpFunc<string,Unit> clo1 = this.clo1.Invoke(arg10);
         return new dz(clo1);
       }
     }
@@ -199,7 +197,7 @@ namespace FsLexYacc.FsYacc {
       public override FSharpFunc<PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit,string>,FSharpFunc<string,Unit>> Invoke(Tuple<TextWriter,FSharpRef<int>> tupledArg) {
         TextWriter writer = tupledArg.Item1;
         FSharpRef<int> lineCount = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit>,FSharpFunc<string,Unit>> clo1 = (Driver.aav<FSharpFunc<string,Unit>>((new Tuple<TextWriter,FSharpRef<int>>(writer, lineCount))));
+        FSharpFunc<PrintfFormat<FSharpFunc<string,Unit>,TextWriter,Unit,Unit>,FSharpFunc<string,Unit>> clo1 = Driver.aav<FSharpFunc<string,Unit>>(new Tuple<TextWriter,FSharpRef<int>>(writer, lineCount));
         return new ea(clo1);
       }
     }
@@ -215,8 +213,7 @@ namespace FsLexYacc.FsYacc {
         this.clo1 = clo1;
       }
       public override Unit Invoke(PrintfFormat<Unit,TextWriter,Unit,Unit,Unit> arg10) {
-        Unit clo1 = (this.clo1.Invoke(arg10));
-        return (clo1);
+        return this.clo1.Invoke(arg10);
       }
     }
 
@@ -230,7 +227,7 @@ namespace FsLexYacc.FsYacc {
       public override FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit,Unit>,Unit> Invoke(Tuple<TextWriter,FSharpRef<int>> tupledArg) {
         TextWriter writer = tupledArg.Item1;
         FSharpRef<int> lineCount = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> clo1 = (Driver.aav<Unit>((new Tuple<TextWriter,FSharpRef<int>>(writer, lineCount))));
+        FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> clo1 = Driver.aav<Unit>(new Tuple<TextWriter,FSharpRef<int>>(writer, lineCount));
         return new ec(clo1);
       }
     }
@@ -246,8 +243,7 @@ namespace FsLexYacc.FsYacc {
         this.clo1 = clo1;
       }
       public override Unit Invoke(PrintfFormat<Unit,TextWriter,Unit,Unit,Unit> arg10) {
-        Unit clo1 = (this.clo1.Invoke(arg10));
-        return (clo1);
+        return this.clo1.Invoke(arg10);
       }
     }
 
@@ -261,7 +257,7 @@ namespace FsLexYacc.FsYacc {
       public override FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit,Unit>,Unit> Invoke(Tuple<TextWriter,FSharpRef<int>> tupledArg) {
         TextWriter writer = tupledArg.Item1;
         FSharpRef<int> lineCount = tupledArg.Item2;
-        FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> clo1 = (Driver.aav<Unit>((new Tuple<TextWriter,FSharpRef<int>>(writer, lineCount))));
+        FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> clo1 = Driver.aav<Unit>(new Tuple<TextWriter,FSharpRef<int>>(writer, lineCount));
         return new ee(clo1);
       }
     }
