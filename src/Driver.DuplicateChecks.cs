@@ -26,8 +26,8 @@ namespace FsLexYacc.FsYacc
             /// </summary>
             public override FSharpFunc<string, Unit> Invoke(string arg30)
             {
-                FSharpFunc<string, Unit> funcFromConverter = clo3.Invoke(arg30);
-                return new im(funcFromConverter);
+                FSharpFunc<string, Unit> printer = clo3.Invoke(arg30);
+                return new im(printer);
             }
 
             
@@ -54,8 +54,8 @@ namespace FsLexYacc.FsYacc
             /// </summary>
             public override FSharpFunc<string, FSharpFunc<string, Unit>> Invoke(string arg20)
             {
-                FSharpFunc<string, FSharpFunc<string, Unit>> funcFromConverter = clo2.Invoke(arg20);
-                return new io(funcFromConverter);
+                FSharpFunc<string, FSharpFunc<string, Unit>> printer = clo2.Invoke(arg20);
+                return new io(printer);
             }
 
             
@@ -82,8 +82,8 @@ namespace FsLexYacc.FsYacc
             /// </summary>
             public override FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>> Invoke(PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>, TextWriter, Unit, Unit, Tuple<string, string, string>> arg10)
             {
-                FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>> funcFromConverter = clo1.Invoke(arg10);
-                return new ip(funcFromConverter);
+                FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>> printer = clo1.Invoke(arg10);
+                return new ip(printer);
             }
 
             
@@ -106,8 +106,8 @@ namespace FsLexYacc.FsYacc
                 FSharpRef<int> lineCount = tupledArg.Item2;
                 // The writer and counter are packed into a new tuple and handed on together. The
                 // counter is a reference cell, so every stage that holds it sees the same value.
-                FSharpFunc<PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>, TextWriter, Unit, Unit>, FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>> funcFromConverter = Driver.aav<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
-                return new iq(funcFromConverter);
+                FSharpFunc<PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>, TextWriter, Unit, Unit>, FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>> printer = Driver.aav<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
+                return new iq(printer);
             }
         }
 
@@ -237,8 +237,8 @@ namespace FsLexYacc.FsYacc
             {
                 TextWriter writer = tupledArg.Item1;
                 FSharpRef<int> lineCount = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> funcFromConverter = Driver.aau<FSharpRef<int>, Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
-                return new iz(funcFromConverter);
+                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> printer = Driver.aau<FSharpRef<int>, Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
+                return new iz(printer);
             }
         }
 
@@ -277,8 +277,8 @@ namespace FsLexYacc.FsYacc
             {
                 TextWriter writer = tupledArg.Item1;
                 FSharpRef<int> lineCount = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> funcFromConverter = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
-                return new jb(funcFromConverter);
+                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> printer = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
+                return new jb(printer);
             }
         }
 
@@ -314,8 +314,8 @@ namespace FsLexYacc.FsYacc
             {
                 TextWriter writer = tupledArg.Item1;
                 FSharpRef<int> lineCount = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> funcFromConverter = Driver.aau<FSharpRef<int>, Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
-                return new jd(funcFromConverter);
+                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> printer = Driver.aau<FSharpRef<int>, Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
+                return new jd(printer);
             }
         }
         [Serializable]
@@ -344,8 +344,8 @@ namespace FsLexYacc.FsYacc
             {
                 TextWriter writer = tupledArg.Item1;
                 FSharpRef<int> lineCount = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> funcFromConverter = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
-                return new jf(funcFromConverter);
+                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> printer = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
+                return new jf(printer);
             }
         }
 
@@ -375,8 +375,8 @@ namespace FsLexYacc.FsYacc
             {
                 TextWriter writer = tupledArg.Item1;
                 FSharpRef<int> lineCount = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> funcFromConverter = Driver.aau<FSharpRef<int>, Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
-                return new jh(funcFromConverter);
+                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> printer = Driver.aau<FSharpRef<int>, Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
+                return new jh(printer);
             }
         }
 

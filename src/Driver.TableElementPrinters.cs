@@ -19,8 +19,8 @@ namespace FsLexYacc.FsYacc {
                 // The writer and the counter cell go to Driver.aau together in one tuple.
                 // FSharpRef is a reference cell, so aau gets the caller's cell object itself.
                 // Any change made to it is visible to the caller after the call.
-                FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>,TextWriter,Unit,Unit>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>> c = Driver.aau<FSharpRef<int>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
-                return new Driver.lb(c);
+                FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>,TextWriter,Unit,Unit>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>> printer = Driver.aau<FSharpRef<int>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
+                return new Driver.lb(printer);
             }
         }
         /// <summary>
@@ -57,8 +57,8 @@ namespace FsLexYacc.FsYacc {
                 this.clo2 = clo2;
             }
             public override FSharpFunc<int,Unit> Invoke(FSharpFunc<System.IO.TextWriter,FSharpFunc<int,Unit>> arg20) {
-                FSharpFunc<int,Unit> a = this.clo2.Invoke(arg20);
-                return new Driver.le(a);
+                FSharpFunc<int,Unit> printer = this.clo2.Invoke(arg20);
+                return new Driver.le(printer);
             }
         }
         /// <summary>
@@ -74,8 +74,8 @@ namespace FsLexYacc.FsYacc {
                 this.clo1 = clo1;
             }
             public override FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>> Invoke(PrintfFormat<FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>,TextWriter,Unit,Unit,Tuple<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,int>> arg10) {
-                FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>> a = this.clo1.Invoke(arg10);
-                return new Driver.lf(a);
+                FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>> printer = this.clo1.Invoke(arg10);
+                return new Driver.lf(printer);
             }
         }
         /// <summary>
@@ -88,8 +88,8 @@ namespace FsLexYacc.FsYacc {
             public override FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<System.IO.TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>,System.IO.TextWriter,Unit,Unit,Tuple<FSharpFunc<System.IO.TextWriter,FSharpFunc<int,Unit>>,int>>,FSharpFunc<FSharpFunc<System.IO.TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>> Invoke(Tuple<System.IO.TextWriter, FSharpRef<int>> tupledArg) {
                 System.IO.TextWriter writer = tupledArg.Item1;
                 FSharpRef<int> lineCount = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>,TextWriter,Unit,Unit>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>> c = Driver.aau<FSharpRef<int>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
-                return new Driver.lg(c);
+                FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>,TextWriter,Unit,Unit>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>> printer = Driver.aau<FSharpRef<int>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
+                return new Driver.lg(printer);
             }
         }
         /// <summary>
@@ -130,8 +130,8 @@ namespace FsLexYacc.FsYacc {
                 // Calls aav, the line printer, while lm calls aau, which writes no newline.
                 // Both receive the same writer-and-counter tuple. lo makes the same call as
                 // this one.
-                FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> c = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
-                return new Driver.lj(c);
+                FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> printer = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
+                return new Driver.lj(printer);
             }
         }
         [Serializable]
@@ -151,8 +151,8 @@ namespace FsLexYacc.FsYacc {
             public override FSharpFunc<PrintfFormat<Unit,System.IO.TextWriter,Unit,Unit,Unit>,Unit> Invoke(Tuple<System.IO.TextWriter, FSharpRef<int>> tupledArg) {
                 System.IO.TextWriter writer = tupledArg.Item1;
                 FSharpRef<int> lineCount = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> c = Driver.aau<FSharpRef<int>,Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
-                return new Driver.ll(c);
+                FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> printer = Driver.aau<FSharpRef<int>,Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
+                return new Driver.ll(printer);
             }
         }
         [Serializable]
@@ -172,8 +172,8 @@ namespace FsLexYacc.FsYacc {
             public override FSharpFunc<PrintfFormat<Unit,System.IO.TextWriter,Unit,Unit,Unit>,Unit> Invoke(Tuple<System.IO.TextWriter, FSharpRef<int>> tupledArg) {
                 System.IO.TextWriter writer = tupledArg.Item1;
                 FSharpRef<int> lineCount = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> c = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
-                return new Driver.ln(c);
+                FSharpFunc<PrintfFormat<Unit,TextWriter,Unit,Unit>,Unit> printer = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
+                return new Driver.ln(printer);
             }
         }
         [Serializable]
@@ -199,8 +199,8 @@ namespace FsLexYacc.FsYacc {
                 this.clo2 = clo2;
             }
             public override FSharpFunc<System.String,Unit> Invoke(int arg20) {
-                FSharpFunc<System.String,Unit> a = this.clo2.Invoke(arg20);
-                return new Driver.lp(a);
+                FSharpFunc<System.String,Unit> printer = this.clo2.Invoke(arg20);
+                return new Driver.lp(printer);
             }
         }
         [Serializable]

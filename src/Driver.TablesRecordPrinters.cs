@@ -50,10 +50,10 @@ namespace FsLexYacc.FsYacc
                 // The new tuple holds the same writer and the same FSharpRef cell as the caller's
                 // tuple. Any change made through the cell is therefore seen by every other holder
                 // of it.
-                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> fSharpFunc = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
+                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> printer = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
                 // Rewraps the result so callers receive the five-argument signature declared by
                 // this class.
-                return new Driver.WriteLineClosure1(fSharpFunc);
+                return new Driver.WriteLineClosure1(printer);
             }
         }
 
@@ -89,8 +89,8 @@ namespace FsLexYacc.FsYacc
             {
                 TextWriter writer = tupledArg.Item1;
                 FSharpRef<int> lineCount = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> fSharpFunc = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
-                return new Driver.WriteLineClosure2(fSharpFunc);
+                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> printer = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
+                return new Driver.WriteLineClosure2(printer);
             }
         }
 
@@ -153,8 +153,8 @@ namespace FsLexYacc.FsYacc
                 FSharpRef<int> lineCount = tupledArg.Item2;
                 // Here the type argument is the pending function type rather than Unit, because
                 // output happens only after the string arrives.
-                FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> fSharpFunc = Driver.aav<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
-                return new Driver.StringFormatClosure(fSharpFunc);
+                FSharpFunc<PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>, FSharpFunc<string, Unit>> printer = Driver.aav<FSharpFunc<string, Unit>>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
+                return new Driver.StringFormatClosure(printer);
             }
         }
 
@@ -189,8 +189,8 @@ namespace FsLexYacc.FsYacc
             {
                 TextWriter writer = tupledArg.Item1;
                 FSharpRef<int> lineCount = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> fSharpFunc = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
-                return new Driver.WriteLineClosure3(fSharpFunc);
+                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> printer = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
+                return new Driver.WriteLineClosure3(printer);
             }
         }
 
@@ -225,8 +225,8 @@ namespace FsLexYacc.FsYacc
             {
                 TextWriter writer = tupledArg.Item1;
                 FSharpRef<int> lineCount = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> fSharpFunc = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
-                return new Driver.WriteLineClosure4(fSharpFunc);
+                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> printer = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
+                return new Driver.WriteLineClosure4(printer);
             }
         }
 
@@ -261,8 +261,8 @@ namespace FsLexYacc.FsYacc
             {
                 TextWriter writer = tupledArg.Item1;
                 FSharpRef<int> lineCount = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> fSharpFunc = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
-                return new Driver.WriteLineClosure5(fSharpFunc);
+                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> printer = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
+                return new Driver.WriteLineClosure5(printer);
             }
         }
 
@@ -297,8 +297,8 @@ namespace FsLexYacc.FsYacc
             {
                 TextWriter writer = tupledArg.Item1;
                 FSharpRef<int> lineCount = tupledArg.Item2;
-                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> fSharpFunc = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
-                return new Driver.WriteLineClosure6(fSharpFunc);
+                FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> printer = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
+                return new Driver.WriteLineClosure6(printer);
             }
         }
 

@@ -25,10 +25,10 @@ namespace FsLexYacc.FsYacc
                 // A new tuple is built, but it holds the same writer and the same FSharpRef<int>
                 // cell. Any change to the line count made through it is seen by every holder of the
                 // original pair.
-                FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<FSharpFunc<int, Unit>, global::System.IO.TextWriter, Unit, Unit>, FSharpFunc<int, Unit>> cont = Driver.aav<FSharpFunc<int, Unit>>(new Tuple<global::System.IO.TextWriter, FSharpRef<int>>(writer, lineCount));
+                FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<FSharpFunc<int, Unit>, global::System.IO.TextWriter, Unit, Unit>, FSharpFunc<int, Unit>> printer = Driver.aav<FSharpFunc<int, Unit>>(new Tuple<global::System.IO.TextWriter, FSharpRef<int>>(writer, lineCount));
                 // The result of Driver.aav takes a four-parameter format. The wrapper lets callers
                 // pass the five-parameter form instead.
-                return new Driver.hh(cont);
+                return new Driver.hh(printer);
             }
         }
 
@@ -68,8 +68,8 @@ namespace FsLexYacc.FsYacc
                 global::System.IO.TextWriter writer = tupledArg.Item1;
                 FSharpRef<int> lineCount = tupledArg.Item2;
                 // The shared line count cell is passed on unchanged, as in hi.
-                FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit>, Unit> cont = Driver.aav<Unit>(new Tuple<global::System.IO.TextWriter, FSharpRef<int>>(writer, lineCount));
-                return new Driver.hj(cont);
+                FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit>, Unit> printer = Driver.aav<Unit>(new Tuple<global::System.IO.TextWriter, FSharpRef<int>>(writer, lineCount));
+                return new Driver.hj(printer);
             }
         }
 
@@ -106,8 +106,8 @@ namespace FsLexYacc.FsYacc
             {
                 global::System.IO.TextWriter writer = tupledArg.Item1;
                 FSharpRef<int> lineCount = tupledArg.Item2;
-                FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit>, Unit> cont = Driver.aav<Unit>(new Tuple<global::System.IO.TextWriter, FSharpRef<int>>(writer, lineCount));
-                return new Driver.hl(cont);
+                FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit>, Unit> printer = Driver.aav<Unit>(new Tuple<global::System.IO.TextWriter, FSharpRef<int>>(writer, lineCount));
+                return new Driver.hl(printer);
             }
         }
 
@@ -143,8 +143,8 @@ namespace FsLexYacc.FsYacc
             {
                 global::System.IO.TextWriter writer = tupledArg.Item1;
                 FSharpRef<int> lineCount = tupledArg.Item2;
-                FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit>, Unit> cont = Driver.aav<Unit>(new Tuple<global::System.IO.TextWriter, FSharpRef<int>>(writer, lineCount));
-                return new Driver.hn(cont);
+                FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit>, Unit> printer = Driver.aav<Unit>(new Tuple<global::System.IO.TextWriter, FSharpRef<int>>(writer, lineCount));
+                return new Driver.hn(printer);
             }
         }
 
@@ -180,8 +180,8 @@ namespace FsLexYacc.FsYacc
             {
                 global::System.IO.TextWriter writer = tupledArg.Item1;
                 FSharpRef<int> lineCount = tupledArg.Item2;
-                FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit>, Unit> cont = Driver.aav<Unit>(new Tuple<global::System.IO.TextWriter, FSharpRef<int>>(writer, lineCount));
-                return new Driver.hp(cont);
+                FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<Unit, global::System.IO.TextWriter, Unit, Unit>, Unit> printer = Driver.aav<Unit>(new Tuple<global::System.IO.TextWriter, FSharpRef<int>>(writer, lineCount));
+                return new Driver.hp(printer);
             }
         }
 
@@ -295,8 +295,8 @@ namespace FsLexYacc.FsYacc
             {
                 global::System.IO.TextWriter writer = tupledArg.Item1;
                 FSharpRef<int> lineCount = tupledArg.Item2;
-                FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>, global::System.IO.TextWriter, Unit, Unit>, FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>> cont = Driver.aav<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>>(new Tuple<global::System.IO.TextWriter, FSharpRef<int>>(writer, lineCount));
-                return new Driver.hu(cont);
+                FSharpFunc<global::Microsoft.FSharp.Core.PrintfFormat<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>, global::System.IO.TextWriter, Unit, Unit>, FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>> printer = Driver.aav<FSharpFunc<string, FSharpFunc<string, FSharpFunc<string, Unit>>>>(new Tuple<global::System.IO.TextWriter, FSharpRef<int>>(writer, lineCount));
+                return new Driver.hu(printer);
             }
         }
 
