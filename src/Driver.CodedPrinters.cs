@@ -44,7 +44,7 @@ namespace FsLexYacc.FsYacc
             public override FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
                 TextWriter writer = tupledArg.Item1;
-                FSharpRef< int > lineCount = tupledArg.Item2;
+                FSharpRef<int> lineCount = tupledArg.Item2;
                 // The tuple is rebuilt with the same FSharpRef instance, not a copy, so the count
                 // it holds stays shared with the caller.
                 FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> clo1 = Driver.aau<FSharpRef<int>, Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
@@ -131,7 +131,7 @@ namespace FsLexYacc.FsYacc
             public override FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>,TextWriter,Unit,Unit,Tuple<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,int>>, FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
                 TextWriter writer = tupledArg.Item1;
-                FSharpRef< int > lineCount = tupledArg.Item2;
+                FSharpRef<int> lineCount = tupledArg.Item2;
                 // The same (writer, count cell) pair feeds the coded chain. Every later stage
                 // closes over what aau returns here.
                 FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<TextWriter, FSharpFunc<int, Unit>>, FSharpFunc<int, Unit>>, TextWriter, Unit, Unit>, FSharpFunc<FSharpFunc<TextWriter, FSharpFunc<int, Unit>>, FSharpFunc<int, Unit>>> clo1 = Driver.aau<FSharpRef<int>, FSharpFunc<FSharpFunc<TextWriter, FSharpFunc<int, Unit>>, FSharpFunc<int, Unit>>>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
@@ -187,7 +187,7 @@ namespace FsLexYacc.FsYacc
             public override FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
                 TextWriter writer = tupledArg.Item1;
-                FSharpRef< int > lineCount = tupledArg.Item2;
+                FSharpRef<int> lineCount = tupledArg.Item2;
                 // Goes through aav rather than aau, so this printer can differ from FormatPrinter
                 // and FormatPrinter3 even though the wrappers look the same.
                 FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> clo1 = Driver.aav<Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
@@ -222,7 +222,7 @@ namespace FsLexYacc.FsYacc
             public override FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit> Invoke(Tuple<TextWriter, FSharpRef<int>> tupledArg)
             {
                 TextWriter writer = tupledArg.Item1;
-                FSharpRef< int > lineCount = tupledArg.Item2;
+                FSharpRef<int> lineCount = tupledArg.Item2;
                 // Same construction as FormatPrinterFactory. Keeping it a separate type means
                 // changes to one factory never touch the other.
                 FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> clo1 = Driver.aau<FSharpRef<int>, Unit>(new Tuple<TextWriter, FSharpRef<int>>(writer, lineCount));
