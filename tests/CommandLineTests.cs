@@ -7,7 +7,7 @@ namespace Tests
         [Fact]
         public void WithoutGrammarFileMainGivesUsageErrorAndExits1()
         {
-            var (code, _, error) = Run.Main("-o", "out.fs");
+            var (code, _, error) = Run.CommandLine("-o", "out.fs");
             Assert.Equal(1, code);
             Assert.Contains("no grammar file", error);
             Assert.Contains("usage:", error);

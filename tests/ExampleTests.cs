@@ -23,7 +23,7 @@ namespace Tests
             while (!File.Exists(Path.Combine(root.FullName, "example", "calc.fsy"))) root = root.Parent;
             string example = Path.Combine(root.FullName, "example");
 
-            var (code, _, error) = Run.Main(Path.Combine(example, "calc.fsy"), "-o", Path.Combine(example, "Calc.fs"), "--module", "Calc");
+            var (code, _, error) = Run.CommandLine(Path.Combine(example, "calc.fsy"), "-o", Path.Combine(example, "Calc.fs"), "--module", "Calc");
             Assert.True(code == 0, error);
             var build = Dotnet("build", example, "--nologo", "-v", "q", "-o", Path.Combine(example, "bin", "test"));
             Assert.True(build.code == 0, build.output + build.error);

@@ -60,7 +60,7 @@ expr :
         {
             string path = Path.Combine(Path.GetTempPath(), "syntax-error.fsy");
             File.WriteAllText(path, "%token A\n%%\nstart : A\n  B ; { 1 }\n");
-            var (code, _, error) = Run.Main(path);
+            var (code, _, error) = Run.CommandLine(path);
             Assert.Equal(1, code);
             Assert.Equal(path + "(4,5): error: expected a symbol or an action { ... }", error.Trim());
         }

@@ -12,7 +12,7 @@ namespace Tests
     /// </summary>
     internal static class Run
     {
-        internal static (int code, string output, string error) Main(params string[] argv)
+        internal static (int code, string output, string error) CommandLine(params string[] argv)
         {
             TextWriter oldOut = Console.Out, oldError = Console.Error;
             var output = new StringWriter();

@@ -122,7 +122,7 @@ e : e EQ e { 0 } | e PLUS e { 0 } | e TIMES e { 0 } | e POW e { 0 }
         {
             string path = Path.Combine(Path.GetTempPath(), "grammar-error.fsy");
             File.WriteAllText(path, grammar);
-            var (code, _, error) = Run.Main(path);
+            var (code, _, error) = Run.CommandLine(path);
             Assert.Equal(1, code);
             Assert.Equal("error: " + message, error.Trim());
         }

@@ -22,7 +22,7 @@ namespace Tests
             string input = Grammar("cc.fsy", "%{\nopen System\n%}\n%token <char> c\n%token d\n%start S\n%type <int> S C\n%%\nS : C C { $1 + $2 }\nC : c C { $2 + 1 } | d { 0 }\n");
             string output = Path.ChangeExtension(input, ".gen.fs");
             // Given relative, the paths are written in full, since F# reads a directive's path from the file's folder.
-            var (code, _, error) = Run.Main(Path.GetRelativePath(".", input), "-o", Path.GetRelativePath(".", output), "--module", "CC");
+            var (code, _, error) = Run.CommandLine(Path.GetRelativePath(".", input), "-o", Path.GetRelativePath(".", output), "--module", "CC");
             Assert.Equal("", error);
             Assert.Equal(0, code);
             string[] lines = File.ReadAllLines(output);
@@ -68,7 +68,7 @@ namespace Tests
         [InlineData("%token A\n%start s t\n%type <int> s\n%%\ns : A { 0 }\nt : A { 0 }\n", "error: the %start symbol 't' has no %type")]
         public void DeclarationErrorsEndTheRunNamingTheSymbol(string grammar, string message)
         {
-            var (code, _, error) = Run.Main(Grammar("bad.fsy", grammar));
+            var (code, _, error) = Run.CommandLine(Grammar("bad.fsy", grammar));
             Assert.Equal(1, code);
             Assert.Equal(message, error.Trim());
         }
