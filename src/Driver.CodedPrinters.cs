@@ -11,7 +11,7 @@ namespace FsLexYacc.FsYacc
         internal class FormatPrinter : FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> clo1 = null;
+            public FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> clo1;
 
             internal FormatPrinter(FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> clo1)
             {
@@ -56,7 +56,7 @@ namespace FsLexYacc.FsYacc
         internal class IntPrinter : FSharpFunc<int, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public FSharpFunc<int,Unit> clo3 = null;
+            public FSharpFunc<int,Unit> clo3;
 
             internal IntPrinter(FSharpFunc<int, Unit> clo3)
             {
@@ -76,7 +76,7 @@ namespace FsLexYacc.FsYacc
         internal class CodedIntPrinter : FSharpFunc<FSharpFunc<TextWriter, FSharpFunc<int, Unit>>, FSharpFunc<int, Unit>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>> clo2 = null;
+            public FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>> clo2;
 
             internal CodedIntPrinter(FSharpFunc<FSharpFunc<TextWriter, FSharpFunc<int, Unit>>, FSharpFunc<int, Unit>> clo2)
             {
@@ -105,7 +105,7 @@ namespace FsLexYacc.FsYacc
         internal class CodedFormatPrinter : FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<TextWriter, FSharpFunc<int, Unit>>, FSharpFunc<int, Unit>>, TextWriter, Unit, Unit, Tuple<FSharpFunc<TextWriter, FSharpFunc<int, Unit>>, int>>, FSharpFunc<FSharpFunc<TextWriter, FSharpFunc<int, Unit>>, FSharpFunc<int, Unit>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>,TextWriter,Unit,Unit>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>> clo1 = null;
+            public FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>,TextWriter,Unit,Unit>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>> clo1;
 
             internal CodedFormatPrinter(FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<TextWriter, FSharpFunc<int, Unit>>, FSharpFunc<int, Unit>>, TextWriter, Unit, Unit>, FSharpFunc<FSharpFunc<TextWriter, FSharpFunc<int, Unit>>, FSharpFunc<int, Unit>>> clo1)
             {
@@ -164,7 +164,7 @@ namespace FsLexYacc.FsYacc
         internal class FormatPrinter2 : FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> clo1 = null;
+            public FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> clo1;
 
             internal FormatPrinter2(FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> clo1)
             {
@@ -199,7 +199,7 @@ namespace FsLexYacc.FsYacc
         internal class FormatPrinter3 : FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit, Unit>, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> clo1 = null;
+            public FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> clo1;
 
             internal FormatPrinter3(FSharpFunc<PrintfFormat<Unit, TextWriter, Unit, Unit>, Unit> clo1)
             {
@@ -234,7 +234,7 @@ namespace FsLexYacc.FsYacc
         internal class IntPrinter2 : FSharpFunc<int, Unit>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public FSharpFunc<int,Unit> clo3 = null;
+            public FSharpFunc<int,Unit> clo3;
 
             internal IntPrinter2(FSharpFunc<int, Unit> clo3)
             {
@@ -251,7 +251,7 @@ namespace FsLexYacc.FsYacc
         internal class CodedIntPrinter2 : FSharpFunc<FSharpFunc<TextWriter, FSharpFunc<int, Unit>>, FSharpFunc<int, Unit>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>> clo2 = null;
+            public FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>> clo2;
 
             internal CodedIntPrinter2(FSharpFunc<FSharpFunc<TextWriter, FSharpFunc<int, Unit>>, FSharpFunc<int, Unit>> clo2)
             {
@@ -273,7 +273,7 @@ namespace FsLexYacc.FsYacc
         internal class CodedFormatPrinter2 : FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<TextWriter, FSharpFunc<int, Unit>>, FSharpFunc<int, Unit>>, TextWriter, Unit, Unit, Tuple<FSharpFunc<TextWriter, FSharpFunc<int, Unit>>, int>>, FSharpFunc<FSharpFunc<TextWriter, FSharpFunc<int, Unit>>, FSharpFunc<int, Unit>>>
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            public FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>,TextWriter,Unit,Unit>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>> clo1 = null;
+            public FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>,TextWriter,Unit,Unit>,FSharpFunc<FSharpFunc<TextWriter,FSharpFunc<int,Unit>>,FSharpFunc<int,Unit>>> clo1;
 
             internal CodedFormatPrinter2(FSharpFunc<PrintfFormat<FSharpFunc<FSharpFunc<TextWriter, FSharpFunc<int, Unit>>, FSharpFunc<int, Unit>>, TextWriter, Unit, Unit>, FSharpFunc<FSharpFunc<TextWriter, FSharpFunc<int, Unit>>, FSharpFunc<int, Unit>>> clo1)
             {
