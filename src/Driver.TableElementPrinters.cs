@@ -7,7 +7,7 @@ namespace FsLexYacc.FsYacc {
     internal static partial class Driver {
         /// <summary>
         /// Handles formats whose one hole takes a writer-and-int printer followed by the int, which
-        /// is the shape of an F# %a hole. It binds the writer and counter to fprintf and wraps the
+        /// is the shape of an F# %a hole. It binds the writer and counter with aau and wraps the
         /// curried result in lb.
         /// </summary>
         [Serializable]
@@ -104,8 +104,8 @@ namespace FsLexYacc.FsYacc {
             }
         }
         /// <summary>
-        /// lj, ll and ln each forward a format with no holes and a Unit result to the bound
-        /// fprintf. They add nothing, so they differ only in which fprintf call produced clo1.
+        /// lj, ll and ln each forward a format with no holes and a Unit result to the printer
+        /// that aav or aau bound. They add nothing, so they differ only in which call produced clo1.
         /// </summary>
         [Serializable]
         internal class lj : FSharpFunc<PrintfFormat<Unit,System.IO.TextWriter,Unit,Unit,Unit>,Unit> {
@@ -206,7 +206,7 @@ namespace FsLexYacc.FsYacc {
         [Serializable]
         internal partial class lr : FSharpFunc<PrintfFormat<FSharpFunc<int,FSharpFunc<System.String,Unit>>,System.IO.TextWriter,Unit,Unit,Tuple<int,System.String>>,FSharpFunc<int,FSharpFunc<System.String,Unit>>> {
             /// <summary>
-            /// Holds the fprintf result for int-then-string formats. It is typed with the
+            /// Holds the aav result for int-then-string formats. It is typed with the
             /// four-parameter PrintfFormat, while lr itself accepts the five-parameter form.
             /// </summary>
             [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
